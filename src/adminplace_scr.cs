@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Data.SqlClient;
-using Mono.Data.Sqlite;
 using System;
 using System.Net.Mail;
 /// <summary>

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class entermenu_scr : MonoBehaviour {
+	public static AdService admob = new AdService();
+}
