@@ -1230,7 +1230,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     }
 
     [RPC]
-    void sendParam_RP(string name, int ratio, float attack, float shield, float health, string ptype)
+    void sendParam_RPC(string name, int ratio, float attack, float shield, float health, string ptype)
     {
         opName_str = name;
         opRatio_int = ratio;
