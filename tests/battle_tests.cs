@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>A bot battle from the menu to the finish screen: rounds, quiz and number mini-games, end of game, finish screen.</summary>
+public class battle_tests
+{
+	static Dictionary<string, string> quiz_dict;
+	static Dictionary<string, int> number_dict;
+	static int quizAnswered_int, numberAnswered_int;
+
+	static Drawn drawn_func(string text) { return Engine.drawn_lst.LastOrDefault(d => d.text_str == text); }
+
+	static void click_func(Drawn d) { play.cmd(string.Format(CultureInfo.InvariantCulture, "click {0} {1}", d.rect.center.x, d.rect.center.y)); }
+
+	static DataTable rows_func(string sql, string db)
+	{
+		DataTable dt = new DataTable();
+		using (SqlConnection conn = new SqlConnection(db))
+		{
+			conn.Open();
+			new SqlDataAdapter(new SqlCommand(sql, conn)).Fill(dt);
+		}
+		return dt;
+	}
+
+	static int int_func(string sql) { return Convert.ToInt32(users.scalar_func(sql)); }
+
+	/// <summary>The signed-in user picks the wizard and Start; the search falls back to the bot and loads the battle.</summary>
+	static int battle_func(string name, string setSql, string lang = "en")
+	{
+		int id = users.add_func(name, "firstgame = '1111111111'" + (setSql == null ? "" : ", " + setSql));
+		users.menu_func(name);
+		if (lang == "ru")
+		{
+			new language_scr().MyLanguage_func("rus");
+			global.language_str = "ru";
+		}
+		string tail = lang == "en" ? "_eng" : "_" + lang;
+		quiz_dict = new Dictionary<string, string>();
+		foreach (DataRow r in rows_func("SELECT * FROM quest1" + tail, global.questDBconn_str).Rows) quiz_dict[r["question"].ToString()] = r["answer" + r["rightanswer"]].ToString();
+		number_dict = new Dictionary<string, int>();
+		foreach (DataRow r in rows_func("SELECT * FROM quest2" + tail, global.questDBconn_str).Rows) number_dict[r["question"].ToString()] = Convert.ToInt32(r["rightanswer"]);
+		quizAnswered_int = 0;
+		numberAnswered_int = 0;
+		play.cmd("click Play", "wait 2");
+		click_func(drawn_func("pictures/menues/pregame/wizport"));
+		play.cmd("click Start");
+		for (int i = 0; i < 120 && Engine.loadedScene_str != "ladderGame_sc"; i++) play.cmd("wait 1");
+		Assert.Equal("ladderGame_sc", Engine.loadedScene_str);
+		play.cmd("wait 0.5");
+		return id;
+	}
+
+	/// <summary>Reloads the battle, as the bot fallback does, until the bot has the first move (the roll is not seeded).</summary>
+	static void botFirst_func()
+	{
+		for (int i = 0; i < 30 && !play.drawn_func(language_scr.gametext_str[10]); i++)
+		{
+			Engine.loadScene_func("ladderGame_sc");
+			play.cmd("wait 0.5");
+		}
+		Assert.True(play.drawn_func(language_scr.gametext_str[10]));
+	}
+
+	/// <summary>Half a second of the battle as a player: attacks on its move, picks the category, answers a quiz or number question (right or wrong).</summary>
+	static void step_func(bool right, string category_str)
+	{
+		Drawn d;
+		Drawn quest = Engine.drawn_lst.LastOrDefault(x => x.kind_str == "Label" && x.text_str != null && (quiz_dict.ContainsKey(x.text_str) || number_dict.ContainsKey(x.text_str)));
+		if ((d = drawn_func(language_scr.gametext_str[41])) != null)
+		{
+			click_func(d);
+		}
+		else if (play.drawn_func(language_scr.gametext_str[83]) && category_str != null)
+		{
+			click_func(drawn_func(category_str));
+		}
+		else if (quest != null && quiz_dict.ContainsKey(quest.text_str) && drawn_func("pictures/mgames/vargame/myansw") == null && drawn_func("pictures/mgames/vargame/answ1fon") != null)
+		{
+			string answer = quiz_dict[quest.text_str];
+			click_func(Engine.drawn_lst.Last(x => x.kind_str == "Label" && x.rect.y > 480 && (right ? x.text_str == answer : x.text_str != answer)));
+			quizAnswered_int++;
+		}
+		else if (quest != null && number_dict.ContainsKey(quest.text_str) && drawn_func("OK") != null)
+		{
+			foreach (char c in right ? number_dict[quest.text_str].ToString() : "1") click_func(drawn_func(c.ToString()));
+			click_func(drawn_func("OK"));
+			numberAnswered_int++;
+		}
+		else
+		{
+			play.cmd("wait 0.5");
+		}
+	}
+
+	static void toEnd_func(bool right, string category_str)
+	{
+		for (int i = 0; i < 3000 && Engine.loadedScene_str == "ladderGame_sc"; i++) step_func(right, category_str);
+		Assert.Equal("finGame_sc", Engine.loadedScene_str);
+		play.cmd("wait 0.5");
+	}
+
+	static string t_func(int i) { return language_scr.gametext_str[i]; }
+
+	[Fact]
+	public void bot_battle_from_the_menu_runs_to_the_finish_screen_and_is_written()
+	{
+		play.start_func();
+		int id = battle_func("alice", null);
+		// J17: master of its own room; a bot of level 0 (rating 1000) with its users_table row and the default skills of its hero
+		Assert.True(PhotonNetwork.isMasterClient);
+		string bot = ladderGame_scr.opName_str;
+		Assert.Equal(0, int_func("SELECT botlevel FROM bots_table WHERE botname = '" + bot + "'"));
+		Assert.Equal(int_func("SELECT ratio FROM users_table WHERE name = '" + bot + "'"), ladderGame_scr.opRatio_int);
+		int botWar = global.warrNumberByName(ladderGame_scr.opPersType_str);
+		Assert.Equal(rows_func("SELECT skillindex FROM allskills_table WHERE isdefault = 1 AND warnumber = " + botWar, global.usersDBconn_str).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])), ladderGame_scr.opSkills_s.Select(k => k.skillIndex_int));
+		// J18-J20: the bot moves first, the second move's category is picked, quiz and number questions answered
+		botFirst_func();
+		toEnd_func(true, t_func(85));
+		Assert.True(numberAnswered_int > 0);
+		// J25, J27: the result and the new rating shown are those of users_table
+		bool won = play.drawn_func(t_func(163));
+		Assert.NotEqual(won, play.drawn_func(t_func(164)));
+		int ratio = int_func("SELECT ratio FROM users_table WHERE id = " + id);
+		Assert.True(play.drawn_func(ratio + "<color="));
+		Assert.True(play.drawn_func("(" + (ratio >= 1000 ? "+" : "") + (ratio - 1000) + ")"));
+		Assert.Equal(1, int_func("SELECT gamecount FROM users_table WHERE id = " + id));
+		Assert.Equal(won ? 1 : 0, int_func("SELECT gamewon FROM users_table WHERE id = " + id));
+		Assert.Equal(won ? finscreen_scr.priceMoney_int : 0, int_func("SELECT dragcoins FROM users_table WHERE id = " + id));
+		Assert.Equal(1, int_func("SELECT gamecount FROM users_table WHERE name = '" + bot + "'"));
+		Assert.Equal(1, int_func("SELECT COUNT(*) FROM gamelogs_table WHERE withbot = 1 AND player1 = 'alice' AND player2 = '" + bot + "' AND finish = 1 AND whowon = '" + (won ? "alice" : bot) + "'"));
+		Assert.Equal(2, int_func("SELECT SUM(gamecount) FROM stat_table WHERE type = 0"));
+		Assert.Equal(1, int_func("SELECT SUM(gamewinner) FROM stat_table WHERE type = 0"));
+		Assert.Equal(botWar == 3 ? 0 : 1, int_func("SELECT SUM(gamecount) FROM stat_table WHERE type = 1"));
+	}
+
+	[Fact]
+	public void quiz_and_number_rounds_are_won_by_the_right_answer_and_lost_by_a_wrong_one()
+	{
+		play.start_func();
+		battle_func("bob", null);
+		foreach (bool quiz in new[] { true, false })
+		{
+			botFirst_func();
+			while (!play.drawn_func(t_func(83))) step_func(false, null);
+			float my = ladderGame_scr.myHealth_fl, op = ladderGame_scr.opHealth_fl;
+			click_func(drawn_func(t_func(quiz ? 84 : 85)));
+			while (!play.drawn_func(t_func(148)) && !play.drawn_func(t_func(149)) && !play.drawn_func(t_func(150))) step_func(quiz, null);
+			Assert.True(play.drawn_func(t_func(quiz ? 148 : 149)));
+			play.cmd("wait 6");
+			Assert.Equal(quiz, ladderGame_scr.myHealth_fl == my);
+			Assert.True(quiz ? ladderGame_scr.opHealth_fl < op : ladderGame_scr.myHealth_fl < my);
+		}
+	}
+}
