@@ -444,14 +444,11 @@ namespace UnityEngine
             Input.touches_arr = touchFrames_q.Count > 0 ? touchFrames_q.Dequeue() : new Touch[0];
             if (frameStart_act != null) frameStart_act();
 
-            // As Unity's player loop: the pending Starts (also of behaviours added by a Start) run before any Update.
-            List<MonoBehaviour> toStart_lst;
-            while ((toStart_lst = behaviours_lst.Where(b => b && b.enabled && !b.started_bl).ToList()).Count > 0)
-                foreach (MonoBehaviour mb in toStart_lst) { mb.started_bl = true; safeCall_func(() => callByName_func(mb, "Start", new object[0])); }
             foreach (MonoBehaviour mb in behaviours_lst.ToList())
             {
-                if (!mb || !mb.enabled || !mb.started_bl) continue;
-                safeCall_func(() => callByName_func(mb, "Update", new object[0]));
+                if (!mb || !mb.enabled) continue;
+                if (!mb.started_bl) { mb.started_bl = true; safeCall_func(() => callByName_func(mb, "Start", new object[0])); }
+                if (mb) safeCall_func(() => callByName_func(mb, "Update", new object[0]));
             }
             foreach (KeyValuePair<float, Action> inv in invokes_lst.Where(i => i.Key <= Time.time).ToList())
             {
