@@ -31,10 +31,11 @@ public class battle_tests
 
 	static int int_func(string sql) { return Convert.ToInt32(users.scalar_func(sql)); }
 
+	static int user_func(string name, string setSql = null) { return users.add_func(name, "firstgame = '1111111111'" + (setSql == null ? "" : ", " + setSql)); }
+
 	/// <summary>The signed-in user picks the wizard and Start; the search falls back to the bot and loads the battle.</summary>
-	static int battle_func(string name, string setSql, string lang = "en")
+	static void battle_func(string name, string lang = "en")
 	{
-		int id = users.add_func(name, "firstgame = '1111111111'" + (setSql == null ? "" : ", " + setSql));
 		users.menu_func(name);
 		if (lang == "ru")
 		{
@@ -54,7 +55,6 @@ public class battle_tests
 		for (int i = 0; i < 120 && Engine.loadedScene_str != "ladderGame_sc"; i++) play.cmd("wait 1");
 		Assert.Equal("ladderGame_sc", Engine.loadedScene_str);
 		play.cmd("wait 0.5");
-		return id;
 	}
 
 	/// <summary>Reloads the battle, as the bot fallback does, until the bot has the first move (the roll is not seeded).</summary>
@@ -112,8 +112,8 @@ public class battle_tests
 	public void bot_battle_from_the_menu_runs_to_the_finish_screen_and_is_written()
 	{
 		play.start_func();
-		global.questCount_int = 0; // as at launch: no quiz loaded yet
-		int id = battle_func("alice", null);
+		int id = user_func("alice");
+		battle_func("alice");
 		// J17: master of its own room; a bot of level 0 (rating 1000) with its users_table row and the default skills of its hero
 		Assert.True(PhotonNetwork.isMasterClient);
 		string bot = ladderGame_scr.opName_str;
@@ -144,7 +144,8 @@ public class battle_tests
 	public void quiz_and_number_rounds_are_won_by_the_right_answer_and_lost_by_a_wrong_one()
 	{
 		play.start_func();
-		battle_func("bob", null);
+		user_func("bob");
+		battle_func("bob");
 		foreach (bool quiz in new[] { true, false })
 		{
 			botFirst_func();
@@ -157,5 +158,57 @@ public class battle_tests
 			Assert.Equal(quiz, ladderGame_scr.myHealth_fl == my);
 			Assert.True(quiz ? ladderGame_scr.opHealth_fl < op : ladderGame_scr.myHealth_fl < my);
 		}
+	}
+
+	[Fact]
+	public void a_won_battle_shows_coins_rating_and_league_up_wears_the_items_and_back_opens_the_menu()
+	{
+		play.start_func();
+		int id = user_func("carol", "ratio = 1095");
+		users.scalar_func("INSERT INTO userscloses_table (playerid, wepindex, place, warnumb, isup, gamestobroke, incrattack) VALUES (" + id + ", 30101, 0, 3, 1, 1, 1000)");
+		users.scalar_func("INSERT INTO userscloses_table (playerid, wepindex, place, warnumb, isup, gamestobroke) VALUES (" + id + ", 30201, 1, 3, 1, 5)");
+		battle_func("carol");
+		toEnd_func(true, t_func(84));
+		Assert.True(play.drawn_func(t_func(163)));
+		int ratio = int_func("SELECT ratio FROM users_table WHERE id = " + id);
+		Assert.True(ratio > 1100);
+		Assert.True(play.drawn_func(ratio + "<color=#afe453> (+" + (ratio - 1095) + ")"));
+		Assert.True(play.drawn_func("+" + finscreen_scr.priceMoney_int));
+		Assert.Equal(finscreen_scr.priceMoney_int, int_func("SELECT dragcoins FROM users_table WHERE id = " + id));
+		Assert.Equal(1, int_func("SELECT league FROM users_table WHERE id = " + id));
+		Assert.True(play.drawn_func("pictures/leagueImage/1") && play.drawn_func("pictures/leagueImage/0") && play.drawn_func("pictures/menues/finscreen/arrow1"));
+		Assert.Equal(4, int_func("SELECT gamestobroke FROM userscloses_table WHERE wepindex = 30201"));
+		Assert.Equal(0, int_func("SELECT COUNT(*) FROM userscloses_table WHERE wepindex = 30101"));
+		click_func(drawn_func(t_func(162)));
+		play.cmd("wait 1");
+		Assert.Equal("MainMenu_sc", Engine.loadedScene_str);
+		Assert.True(play.drawn_func(ratio.ToString()));
+	}
+
+	[Fact]
+	public void a_lost_battle_in_russian_shows_its_quiz_a_quote_rating_and_league_down_and_one_more_returns_to_the_menu()
+	{
+		play.start_func();
+		int id = user_func("dave", "ratio = 1065, league = 1");
+		battle_func("dave", "ru");
+		botFirst_func();
+		while (!play.drawn_func(t_func(83))) step_func(false, null);
+		click_func(drawn_func(t_func(84)));
+		Drawn quest = null;
+		for (int i = 0; i < 20 && quest == null; i++, play.cmd("wait 0.5")) quest = Engine.drawn_lst.LastOrDefault(x => x.text_str != null && quiz_dict.ContainsKey(x.text_str));
+		DataRow row = rows_func("SELECT * FROM quest1_ru", global.questDBconn_str).Rows.Cast<DataRow>().First(r => r["question"].ToString() == quest.text_str);
+		for (int i = 1; i <= 4; i++) Assert.True(play.drawn_func(row["answer" + i].ToString()));
+		toEnd_func(false, null);
+		Assert.True(play.drawn_func(t_func(164)));
+		Assert.Contains(rows_func("SELECT textru FROM umnfraze_table", global.usersDBconn_str).Rows.Cast<DataRow>(), r => play.drawn_func(r[0].ToString()));
+		int ratio = int_func("SELECT ratio FROM users_table WHERE id = " + id);
+		Assert.True(play.drawn_func(ratio + "<color=#d22c57> (" + (ratio - 1065) + ")"));
+		Assert.Equal(0, int_func("SELECT league FROM users_table WHERE id = " + id));
+		Assert.Equal(0, int_func("SELECT gamewon + dragcoins FROM users_table WHERE id = " + id));
+		Assert.True(play.drawn_func("pictures/leagueImage/0") && play.drawn_func("pictures/leagueImage/1") && play.drawn_func("pictures/menues/finscreen/arrow2"));
+		click_func(drawn_func(t_func(165)));
+		play.cmd("wait 3");
+		Assert.Equal("MainMenu_sc", Engine.loadedScene_str);
+		Assert.True(play.drawn_func("pictures/menues/pregame/wizport"));
 	}
 }
