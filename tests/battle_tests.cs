@@ -12,7 +12,7 @@ public class battle_tests
 {
 	static Dictionary<string, string> quiz_dict;
 	static Dictionary<string, int> number_dict;
-	static int quizAnswered_int, numberAnswered_int;
+	static int answered_int;
 
 	static Drawn drawn_func(string text) { return Engine.drawn_lst.LastOrDefault(d => d.text_str == text); }
 
@@ -28,6 +28,8 @@ public class battle_tests
 		}
 		return dt;
 	}
+
+	static string t_func(int i) { return language_scr.gametext_str[i]; }
 
 	static int int_func(string sql) { return Convert.ToInt32(users.scalar_func(sql)); }
 
@@ -47,8 +49,7 @@ public class battle_tests
 		foreach (DataRow r in rows_func("SELECT * FROM quest1" + tail, global.questDBconn_str).Rows) quiz_dict[r["question"].ToString()] = r["answer" + r["rightanswer"]].ToString();
 		number_dict = new Dictionary<string, int>();
 		foreach (DataRow r in rows_func("SELECT * FROM quest2" + tail, global.questDBconn_str).Rows) number_dict[r["question"].ToString()] = Convert.ToInt32(r["rightanswer"]);
-		quizAnswered_int = 0;
-		numberAnswered_int = 0;
+		answered_int = 0;
 		play.cmd("click Play", "wait 2");
 		click_func(drawn_func("pictures/menues/pregame/wizport"));
 		play.cmd("click Start");
@@ -60,12 +61,12 @@ public class battle_tests
 	/// <summary>Reloads the battle, as the bot fallback does, until the bot has the first move (the roll is not seeded).</summary>
 	static void botFirst_func()
 	{
-		for (int i = 0; i < 30 && !play.drawn_func(language_scr.gametext_str[10]); i++)
+		for (int i = 0; i < 30 && !play.drawn_func(t_func(10)); i++)
 		{
 			Engine.loadScene_func("ladderGame_sc");
 			play.cmd("wait 0.5");
 		}
-		Assert.True(play.drawn_func(language_scr.gametext_str[10]));
+		Assert.True(play.drawn_func(t_func(10)));
 	}
 
 	/// <summary>Half a second of the battle as a player: attacks on its move, picks the category, answers a quiz or number question (right or wrong).</summary>
@@ -73,11 +74,11 @@ public class battle_tests
 	{
 		Drawn d;
 		Drawn quest = Engine.drawn_lst.LastOrDefault(x => x.kind_str == "Label" && x.text_str != null && (quiz_dict.ContainsKey(x.text_str) || number_dict.ContainsKey(x.text_str)));
-		if ((d = drawn_func(language_scr.gametext_str[41])) != null)
+		if ((d = drawn_func(t_func(41))) != null)
 		{
 			click_func(d);
 		}
-		else if (play.drawn_func(language_scr.gametext_str[83]) && category_str != null)
+		else if (play.drawn_func(t_func(83)) && category_str != null)
 		{
 			click_func(drawn_func(category_str));
 		}
@@ -85,13 +86,13 @@ public class battle_tests
 		{
 			string answer = quiz_dict[quest.text_str];
 			click_func(Engine.drawn_lst.Last(x => x.kind_str == "Label" && x.rect.y > 480 && (right ? x.text_str == answer : x.text_str != answer)));
-			quizAnswered_int++;
+			answered_int++;
 		}
 		else if (quest != null && number_dict.ContainsKey(quest.text_str) && drawn_func("OK") != null)
 		{
 			foreach (char c in right ? number_dict[quest.text_str].ToString() : "1") click_func(drawn_func(c.ToString()));
 			click_func(drawn_func("OK"));
-			numberAnswered_int++;
+			answered_int++;
 		}
 		else
 		{
@@ -105,8 +106,6 @@ public class battle_tests
 		Assert.Equal("finGame_sc", Engine.loadedScene_str);
 		play.cmd("wait 0.5");
 	}
-
-	static string t_func(int i) { return language_scr.gametext_str[i]; }
 
 	[Fact]
 	public void bot_battle_from_the_menu_runs_to_the_finish_screen_and_is_written()
@@ -123,7 +122,7 @@ public class battle_tests
 		Assert.Equal(rows_func("SELECT skillindex FROM allskills_table WHERE isdefault = 1 AND warnumber = " + botWar, global.usersDBconn_str).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])), ladderGame_scr.opSkills_s.Select(k => k.skillIndex_int));
 		// J18-J20: rounds to the end; on the second move the category is picked; quiz and number questions answered
 		toEnd_func(true, t_func(85));
-		Assert.True(quizAnswered_int + numberAnswered_int > 0);
+		Assert.True(answered_int > 0);
 		// J25, J27: the result and the new rating shown are those of users_table
 		bool won = play.drawn_func(t_func(163));
 		Assert.NotEqual(won, play.drawn_func(t_func(164)));
