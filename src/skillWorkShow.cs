@@ -555,7 +555,7 @@ public class skillWorkShow : MonoBehaviour {
 		// The font is 3% of screen height for names up to 8 characters, then scaled by 1/(1 +
 		// 0.117 for each extra character); a 12-character name scales by 1/1.468, about 0.68.
 		tSize_fl = Screen.height*0.03f;
-		if(playerName_str.Length > 8){
+		if(playerName_str != null && playerName_str.Length > 8){
 			float s1 = 1/(1f+(playerName_str.Length-8)*0.117f);
 			tSize_fl = tSize_fl*s1;
 		}

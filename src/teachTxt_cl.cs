@@ -139,7 +139,7 @@ public class teachTxt_cl
    {
     helpsCount_int = 7;
     teach_cl.allTeaches_tc = new teach_cl.teachMe_st[helpsCount_int];
-    teach_cl.typeOfBehav_int = 2;
+    teach_cl.typeOfBehav_int = 0;
     setTeachWinPos_func(0f, 0f, 0, 0f, 0, 18, 1, true, false, -1, -1, false);
     setTeachWinPos_func(-0.22f, 0.08f, 2, 0.04f, 1, 19, 0, true, false, -1, -1, false);
     setTeachWinPos_func(-0.22f, 0.07f, 2, 0.1f, 2, 20, 0, true, false, -1, -1, false);
