@@ -468,7 +468,7 @@ namespace UnityEngine
             if (click_v2 != null)
             {
                 GUI.beginPass_func(click_v2);
-                foreach (MonoBehaviour mb in gui.OrderBy(b => b.guiDepth_int)) guiCall_func(mb);
+                foreach (MonoBehaviour mb in gui.OrderByDescending(b => b.guiDepth_int).Reverse()) guiCall_func(mb);
                 click_v2 = null;
             }
             GUI.beginPass_func(null);
