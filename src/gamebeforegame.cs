@@ -55,7 +55,7 @@ public class gamebeforegame : MonoBehaviour {
     int result;
     int myRecord_int;
 	
-	void Start () {
+	void Awake () {
 		init_func ();
 	}//Start()
 	
