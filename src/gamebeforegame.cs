@@ -57,7 +57,7 @@ public class gamebeforegame : MonoBehaviour {
 	
 	void Awake () {
 		init_func ();
-	}//Start()
+	}//Awake()
 	
 	void Update () {
 	

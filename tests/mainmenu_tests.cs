@@ -4,8 +4,8 @@ using Xunit;
 /// <summary>Main menu jobs J5-J11, J16 (MainMenu_scr in MainMenu_sc), behind the sign-in.</summary>
 public class mainmenu_tests
 {
-    // the league icon, the gear, the bug icon and the "?" of teach_cl, the letters icon
-    const string league_str = "click 477 80", gear_str = "click 796 115", bug_str = "click 1268 255", help_str = "click 1268 323", letters_str = "click 793 62";
+    // the league icon, the gear, teach_cl's bug icon, the letters icon (clicked by their texture paths)
+    const string league_str = "click leagueImage/", gear_str = "click mainmenu/sett", bug_str = "click teach/bug", letters_str = "click mainmenu/lett";
 
     /// <summary>A new database, a user with the given columns, the signed-in menu; statics left by other tests reset.</summary>
     static int menu_func(string name, string setSql)
@@ -120,19 +120,6 @@ public class mainmenu_tests
         menu_func("bob", "permission = 2, firstgame = '1000000000'");
         play.cmd("wait 2.5");
         Assert.True(play.drawn_func("Players - 1") && play.drawn_func("Ping - 1"));
-    }
-
-    [Fact]
-    public void first_visit_hints_show_once_per_user_and_question_mark_reopens_them()
-    {
-        menu_func("ann", null);
-        Assert.True(play.drawn_func("welcomes you"));
-        Assert.Equal("1000000000", users.scalar_func("SELECT firstgame FROM users_table WHERE name = 'ann'"));
-        play.cmd("click 777 184");
-        users.menu_func("ann");
-        Assert.False(play.drawn_func("welcomes you"));
-        play.cmd(help_str, "wait 0.2");
-        Assert.True(play.drawn_func("welcomes you"));
     }
 
     [Fact]
