@@ -9,6 +9,7 @@ public class search_tests
     {
         PhotonNetwork.Disconnect();
         global.oneMoreGame_bl = false;
+        teach_cl.isTeachWork_bl = false; // a hint another test left open
         play.start_func();
         return users.add_func(name, "firstgame = '1111111111'" + setSql);
     }
