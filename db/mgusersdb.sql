@@ -67,6 +67,21 @@ CREATE TABLE allskills_table (
     price INTEGER NOT NULL DEFAULT 0
 );
 
+-- Items the shop sells: wepindex (first digit the hero, second the place), nameindex into
+-- language_scr.stuffsnames_str, increases in percent, gamestobroke the durability in games.
+CREATE TABLE allcloses_table (
+    id INTEGER PRIMARY KEY AUTOINCREMENT,
+    wepindex INTEGER NOT NULL UNIQUE,
+    nameindex INTEGER NOT NULL DEFAULT 0,
+    warnumb INTEGER NOT NULL,
+    place INTEGER NOT NULL DEFAULT 0,
+    incrattack INTEGER NOT NULL DEFAULT 0,
+    incrshield INTEGER NOT NULL DEFAULT 0,
+    incrhealth INTEGER NOT NULL DEFAULT 0,
+    gamestobroke INTEGER NOT NULL DEFAULT 0,
+    price INTEGER NOT NULL DEFAULT 0
+);
+
 CREATE TABLE bots_table (
     id INTEGER PRIMARY KEY AUTOINCREMENT,
     botname TEXT NOT NULL COLLATE NOCASE,
@@ -139,6 +154,22 @@ INSERT INTO allskills_table (skillindex, isdefault, warnumber, price) VALUES (25
 INSERT INTO allskills_table (skillindex, isdefault, warnumber, price) VALUES (310004, 0, 3, 40);
 INSERT INTO allskills_table (skillindex, isdefault, warnumber, price) VALUES (320001, 0, 3, 60);
 INSERT INTO allskills_table (skillindex, isdefault, warnumber, price) VALUES (330001, 0, 3, 90);
+-- Items the shop sells, a few for each hero.
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (1010002, 15, 1, 0, 10, 0, 0, 20, 50);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (1010003, 18, 1, 0, 15, 0, 0, 25, 90);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (1110002, 16, 1, 1, 0, 5, 0, 20, 40);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (1210002, 9, 1, 2, 0, 10, 5, 20, 60);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (1310001, 11, 1, 3, 5, 0, 5, 15, 70);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (2010002, 23, 2, 0, 10, 0, 0, 20, 50);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (2010003, 28, 2, 0, 15, 0, 0, 25, 90);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (2110002, 25, 2, 1, 0, 5, 0, 20, 40);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (2210002, 21, 2, 2, 0, 10, 5, 20, 60);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (2310001, 19, 2, 3, 5, 0, 5, 15, 70);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (3010002, 33, 3, 0, 10, 0, 0, 20, 50);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (3010003, 34, 3, 0, 15, 0, 0, 25, 90);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (3110002, 31, 3, 1, 0, 5, 0, 20, 40);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (3210002, 35, 3, 2, 0, 10, 5, 20, 60);
+INSERT INTO allcloses_table (wepindex, nameindex, warnumb, place, incrattack, incrshield, incrhealth, gamestobroke, price) VALUES (3310001, 37, 3, 3, 5, 0, 5, 15, 70);
 
 -- Bots of each level (ladderGame_scr picks the level from the player's rating) and their users.
 INSERT INTO bots_table (botname, botlevel) VALUES ('Sparrow', 0);
