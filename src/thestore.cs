@@ -336,7 +336,11 @@ public class thestore : MonoBehaviour {
 			drawDetails_func(shelf_dt.Rows[picked_int]);
 
 		if (button_func(back_rect, back_t2d, language_scr.gametext_str[125])) {
-			global.teachInit_func(screenType_int == 1 ? 0 : 6, screenType_int == 1 ? 0 : 4);
+			// hints of the menu we return to: main menu or settings
+			if (screenType_int == 1)
+				global.teachInit_func(0, 0);
+			else
+				global.teachInit_func(6, 4);
 			screenType_int = 0;
 			MainMenu_scr.createFon_func(2);
 			MainMenu_scr.isWeOnStartMenu_bl = true;
