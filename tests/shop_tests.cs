@@ -4,11 +4,20 @@ using Xunit;
 
 public class shop_tests
 {
-    /// <summary>A user with the coins, hints already seen, in the shop ("Fair"); returns the user's id.</summary>
-    static int shop_func(string name, int coins)
+    /// <summary>A new database and a user with the coins and all hints seen; statics left by other tests reset.</summary>
+    static int user_func(string name, int coins)
     {
         play.start_func();
-        int id = users.add_func(name, "dragcoins = " + coins + ", firstgame = '1111111111'");
+        teach_cl.isTeachWork_bl = false;
+        MainMenu_scr.isShowSndBug_bl = false;
+        global.oneMoreGame_bl = false;
+        return users.add_func(name, "dragcoins = " + coins + ", firstgame = '1111111111'");
+    }
+
+    /// <summary>The user in the shop ("Fair"); returns the user's id.</summary>
+    static int shop_func(string name, int coins)
+    {
+        int id = user_func(name, coins);
         users.menu_func(name);
         play.cmd("click Fair", "wait 1");
         return id;
@@ -77,8 +86,7 @@ public class shop_tests
     [Fact]
     public void items_tried_on_and_saved_count_in_the_next_search_stats()
     {
-        play.start_func();
-        int id = users.add_func("shopwearer", "firstgame = '1111111111'");
+        int id = user_func("shopwearer", 0);
         foreach (string item in new[] { "1010002, 0, 10, 0", "1010003, 0, 15, 0", "1110002, 1, 0, 5" })
             db("INSERT INTO userscloses_table (playerid, warnumb, gamestobroke, wepindex, place, incrattack, incrshield) VALUES (" + id + ", 1, 20, " + item + ")");
         users.menu_func("shopwearer");
@@ -95,5 +103,6 @@ public class shop_tests
         Assert.Equal(22f * 1.15f, MainMenu_scr.attack_fl, 3);
         Assert.Equal(0.1f * 1.05f, MainMenu_scr.shield_fl, 3);
         Assert.Equal(1010003, MainMenu_scr.wepIndexes_int[0]);
+        play.cmd("click Abort");
     }
 }
