@@ -55,9 +55,9 @@ public class gamebeforegame : MonoBehaviour {
     int result;
     int myRecord_int;
 	
-	void Start () {
+	void Awake () {
 		init_func ();
-	}//Start()
+	}//Awake()
 	
 	void Update () {
 	
