@@ -33,7 +33,14 @@ public class battle_tests
 
 	static int int_func(string sql) { return Convert.ToInt32(users.scalar_func(sql)); }
 
-	static int user_func(string name, string setSql = null) { return users.add_func(name, "firstgame = '1111111111'" + (setSql == null ? "" : ", " + setSql)); }
+	/// <summary>A user who has seen the hints, with none left open and no room or One more left by other tests.</summary>
+	static int user_func(string name, string setSql = null)
+	{
+		PhotonNetwork.Disconnect();
+		global.oneMoreGame_bl = false;
+		teach_cl.isTeachWork_bl = false;
+		return users.add_func(name, "firstgame = '1111111111'" + (setSql == null ? "" : ", " + setSql));
+	}
 
 	/// <summary>The signed-in user picks the wizard and Start; the search falls back to the bot and loads the battle.</summary>
 	static void battle_func(string name, string lang = "en")
