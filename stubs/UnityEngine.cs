@@ -444,11 +444,15 @@ namespace UnityEngine
             Input.touches_arr = touchFrames_q.Count > 0 ? touchFrames_q.Dequeue() : new Touch[0];
             if (frameStart_act != null) frameStart_act();
 
+            // Every pending Start (those added by another Start too) runs before any Update of the frame.
+            List<MonoBehaviour> toStart;
+            while ((toStart = behaviours_lst.Where(b => b && b.enabled && !b.started_bl).ToList()).Count > 0)
+            {
+                foreach (MonoBehaviour mb in toStart) { mb.started_bl = true; safeCall_func(() => callByName_func(mb, "Start", new object[0])); }
+            }
             foreach (MonoBehaviour mb in behaviours_lst.ToList())
             {
-                if (!mb || !mb.enabled) continue;
-                if (!mb.started_bl) { mb.started_bl = true; safeCall_func(() => callByName_func(mb, "Start", new object[0])); }
-                if (mb) safeCall_func(() => callByName_func(mb, "Update", new object[0]));
+                if (mb && mb.enabled && mb.started_bl) safeCall_func(() => callByName_func(mb, "Update", new object[0]));
             }
             foreach (KeyValuePair<float, Action> inv in invokes_lst.Where(i => i.Key <= Time.time).ToList())
             {
