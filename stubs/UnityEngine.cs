@@ -379,7 +379,7 @@ namespace UnityEngine
                 if (m == null) continue;
                 object result;
                 try { result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : args); }
-                catch (TargetInvocationException e) { throw e.InnerException; }
+                catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
                 if (result is IEnumerator) startCoroutine_func(mb, (IEnumerator)result);
                 return true;
             }
