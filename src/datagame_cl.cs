@@ -596,7 +596,8 @@ public class datagame_cl : Photon.MonoBehaviour
 		isMefinishAnsw_bl=true; // убираем клаву нарисуем ответ
 		isShowRightAnswer_bl=true; // показываем правильный ответ
 		// подсчет коэффициента погрешности для меня 
-		myErr_fl=error_func(myAnsw_fl,rightAnswer_int,1)/myAnswAc_fl; // погрешность ответа
+		myErr_fl=error_func(myAnsw_fl,rightAnswer_int,1); // погрешность ответа
+		if(myErr_fl!=-1){myErr_fl=myErr_fl/myAnswAc_fl;} // -1 "no answer" is not scaled
 		// подсчет процента точности						
 		myAnswT_fl=error_func(myAnsw_fl,rightAnswer_int,2); // 0-100% точности, 0 ответ не дан
 		// Exactly 1 is still shown as "100.00%" here. The "100%" branch is reached only when the
@@ -614,7 +615,8 @@ public class datagame_cl : Photon.MonoBehaviour
 	void calcRes_func(){ // подсчет результатов
 		
 		// подсчет коэффициента погрешности для соперника
-		opErr_fl=error_func(opAnsw_fl,rightAnswer_int,1)/opAnswAc_fl; // погрешность ответа
+		opErr_fl=error_func(opAnsw_fl,rightAnswer_int,1); // погрешность ответа
+		if(opErr_fl!=-1){opErr_fl=opErr_fl/opAnswAc_fl;}
 		// подсчет процента точности		
 		
 		opAnswT_fl=error_func(opAnsw_fl,rightAnswer_int,2); // 0-100% точности, 0 ответ не дан

@@ -643,6 +643,10 @@ public class ladderGame_scr : Photon.MonoBehaviour
             isMainTimerStart_bl=false; 
             opReadyForBoost_bl = true;
             sendToOpMySkillBusters_func(true);
+            if (isPlayWithBot_bl)
+            {
+                botSkillsWork_func();
+            }
         }
         if (isDestBust_bl)
         {

@@ -234,16 +234,13 @@ public class reactiongame_cl : Photon.MonoBehaviour
     }
 
     /// <summary>
-    /// After the delay the bot's pick fills the opponent result. isOprRight_bl is only set to true
-    /// here and is never reset in this class.
+    /// After the delay the bot's pick fills the opponent result, right or wrong for this round.
     /// </summary>
     private IEnumerator botDelay_ie(float delay) { // задержка перед ответом
         yield return new WaitForSeconds(delay); // подождать delay секунд
 
         opAnswer_int = botAnsw_int;
-        if (opAnswer_int == prnumb_int) {
-            isOprRight_bl = true;
-        }
+        isOprRight_bl = opAnswer_int == prnumb_int;
         opResult_fl = botRes_fl; // ответ соперника = результат бота
         isWeHaveOpResult_bl = true;
     }
