@@ -12,8 +12,6 @@ public class minigame_tests
 	/// <summary>Menu, hero, Start; the search falls back to the bot; the coin toss gives the first move to me or the bot.</summary>
 	static void battle_func(string name, float heroY, bool myFirst, int skill = 0)
 	{
-		// A battle left in the middle of a round (only tests do that) leaves its mini-game going.
-		vargame_cl.isGameGoing_bl = datagame_cl.isGameGoing_bl = reactiongame_cl.isGameGoing_bl = memorygame_cl.isGameGoing_bl = qubegame_cl.isGameGoing_bl = false;
 		play.start_func();
 		PhotonNetwork.Disconnect();
 		Engine.frame_func();
@@ -59,12 +57,15 @@ public class minigame_tests
 
 	static void clickAt_func(Drawn d) { play.cmd("click " + d.rect.center.x + " " + d.rect.center.y); }
 
-	/// <summary>Waits for the round-winner panel and returns the winner (1 me, 2 the bot, 3 draw).</summary>
-	static int roundWinner_func()
+	/// <summary>Waits for the round-winner panel, then for the round's end; returns the winner (1 me, 2 the bot, 3 draw).</summary>
+	static int roundWinner_func(string shown = "")
 	{
 		for (float end = Time.time + 60; !gamefunctions.isShow_bl; Engine.frame_func()) Assert.True(Time.time < end, "waited for the round's end");
 		play.cmd("wait 1");
-		return gamefunctions.whoIsWinner_int;
+		int winner = gamefunctions.whoIsWinner_int;
+		Assert.True(play.drawn_func(shown), shown);
+		for (float end = Time.time + 30; gamefunctions.isShow_bl; Engine.frame_func()) Assert.True(Time.time < end, "waited for the next turn");
+		return winner;
 	}
 
 	/// <summary>Clicks the picture named in the prompt, or another one.</summary>
@@ -82,8 +83,7 @@ public class minigame_tests
 		battle_func("rea", knight_fl, true);
 		attack_func(3, r => r.Next(0, 100) <= ladderGame_scr.botRAnswVer_fl);
 		react_func(true);
-		Assert.Equal(1, roundWinner_func());
-		Assert.True(play.drawn_func("You won round!"));
+		Assert.Equal(1, roundWinner_func("You won round!"));
 
 		// A new battle (statics stay, as after One more): the bot answers wrong, so does my click.
 		battle_func("rea2", knight_fl, true);
@@ -109,9 +109,66 @@ public class minigame_tests
 				Drawn[] buttons = Engine.drawn_lst.Where(d => d.kind_str == "Button" && d.rect.height > 60).OrderBy(d => d.rect.x).ToArray();
 				clickAt_func(buttons[black[i] != (wrong == 1) ? 0 : 1]);
 			}
-			int winner = roundWinner_func();
+			int winner = roundWinner_func("Pawns: " + (wrong == 0 ? "" : "0"));
 			if (wrong == 0) Assert.Equal(1, winner); else Assert.NotEqual(1, winner);
-			Assert.True(play.drawn_func("Pawns: " + (wrong == 0 ? "" : "0")));
 		}
+	}
+
+	[Fact]
+	public void qube_click_on_a_cell_picks_it_and_its_frame_shows_right_or_wrong()
+	{
+		foreach (bool right in new[] { true, false })
+		{
+			battle_func(right ? "qube" : "qube2", knight_fl, true);
+			attack_func(5);
+			until_func(10, "Find a picture");
+			play.cmd("wait 0.5");
+			qubegame_cl qube = GameObject.Find("laddergame").GetComponent<qubegame_cl>();
+			Func<string, int> place = f => (int)typeof(qubegame_cl).GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(qube);
+			int row = place("rAnswHPlace_int"), col = (place("rAnswWPlace_int") + (right ? 0 : 1)) % 6;
+			// The cell's sprite from world to screen: camera at 0,0, orthographic size 5.
+			Vector3 p = GameObject.Find("map_" + row + "_" + col).transform.position;
+			float unit = Screen.height / 10f;
+			play.cmd("click " + (Screen.width / 2f + p.x * unit) + " " + (Screen.height / 2f - p.y * unit));
+			Assert.EndsWith(right ? "greenlight" : "redlight", GameObject.Find("rOrNotPict").GetComponent<SpriteRenderer>().sprite.name);
+			int winner = roundWinner_func();
+			if (right) Assert.Equal(1, winner); else Assert.NotEqual(1, winner);
+		}
+	}
+
+	/// <summary>A down-swipe from my hero opens the skill panel; the skill's icon, then Apply.</summary>
+	static void applySkill_func(string icon)
+	{
+		play.cmd("swipe 300 150 300 300", "wait 2");
+		clickAt_func(drawn_func(icon));
+		play.cmd("click Apply", "wait 0.5");
+		Assert.True(play.drawn_func(icon) && play.drawn_func("Used"));
+	}
+
+	[Fact]
+	public void skill_250001_heals_and_ends_the_turn_and_the_bot_plays_on()
+	{
+		battle_func("heal", knight_fl, false, 250001);
+		until_func(120, "Attack");
+		float before = ladderGame_scr.myHealth_fl;
+		Assert.True(before < ladderGame_scr.myInintHealth_fl);
+		applySkill_func("skills/knight/250001");
+		Assert.Equal(before + (MainMenu_scr.health_fl - before) * 0.25f, ladderGame_scr.myHealth_fl, 3);
+		// The turn goes to the bot, which attacks; after its round the attack button is mine again.
+		until_func(10, "Opponent is thinking");
+		until_func(120, "Attack");
+		Assert.True(ladderGame_scr.isMyTurn_bl);
+	}
+
+	[Fact]
+	public void skill_320001_in_a_number_round_does_not_make_an_empty_answer_win()
+	{
+		battle_func("acc", wizard_fl, true, 320001);
+		attack_func(2);
+		until_func(10, "OK");
+		applySkill_func("skills/wizard/320001");
+		Assert.Equal(3f, datagame_cl.myAnswAc_fl);
+		play.cmd("click OK");
+		Assert.Equal(2, roundWinner_func());
 	}
 }
