@@ -27,8 +27,8 @@ namespace Photon
     }
 }
 
-public enum PhotonTargets { All, Others, MasterClient, AllBuffered, OthersBuffered }
-public enum MatchmakingMode { FillRoom, SerialMatching, RandomMatching }
+public enum PhotonTargets { All, Others, MasterClient }
+public enum MatchmakingMode { FillRoom }
 public enum LobbyType { Default, SqlLobby }
 public enum ConnectionState { Disconnected, Connecting, Connected, Disconnecting, InitializingApplication }
 
@@ -70,7 +70,7 @@ public class PhotonView : UnityEngine.MonoBehaviour
 {
     public void RPC(string methodName, PhotonTargets target, params object[] parameters)
     {
-        if (target != PhotonTargets.All && target != PhotonTargets.AllBuffered && !(target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient)) return;
+        if (target != PhotonTargets.All && !(target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient)) return;
         foreach (UnityEngine.MonoBehaviour mb in gameObject.components_lst.OfType<UnityEngine.MonoBehaviour>().ToList())
         {
             for (Type t = mb.GetType(); t != null; t = t.BaseType)
@@ -139,7 +139,7 @@ public static class PhotonNetwork
     {
         if (!connected || room != null) return false;
         room = new Room { name = roomName ?? "room" + (++roomCount_int), open = roomOptions == null || roomOptions.isOpen };
-        callback_func("OnCreatedRoom", "OnJoinedRoom");
+        callback_func("OnJoinedRoom");
         return true;
     }
     public static bool LeaveRoom()

@@ -17,10 +17,8 @@ namespace UnityEngine
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
         public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-        public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
     }
 
     public struct Vector3
@@ -28,11 +26,7 @@ namespace UnityEngine
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-        public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Rect
@@ -40,7 +34,6 @@ namespace UnityEngine
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
         public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
-        public bool Contains(Vector3 p) { return Contains((Vector2)p); }
         public Vector2 center { get { return new Vector2(x + width / 2f, y + height / 2f); } }
     }
 
@@ -68,7 +61,7 @@ namespace UnityEngine
         public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
         public static float Round(float f) { return (float)Math.Round(f); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-        public static float Max(float a, float b) { return Math.Max(a, b); }
+
         public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 
@@ -84,26 +77,19 @@ namespace UnityEngine
     {
         public int fontSize;
         public TextAnchor alignment;
-        public bool wordWrap;
         public GUIStyleState normal = new GUIStyleState();
         public GUIStyleState active = new GUIStyleState();
-        public GUIStyleState hover = new GUIStyleState();
     }
 
     public class GUISkin : Object
     {
         public GUIStyle label = new GUIStyle();
         public GUIStyle button = new GUIStyle();
-        public GUIStyle box = new GUIStyle();
-        public GUIStyle textArea = new GUIStyle();
-        public GUIStyle textField = new GUIStyle();
     }
 
     public class GUIContent
     {
         public string text;
-        public Texture image;
-        public GUIContent() { }
         public GUIContent(string text) { this.text = text; }
         public static GUIContent none { get { return new GUIContent(""); } }
     }
@@ -115,7 +101,6 @@ namespace UnityEngine
         public static GUISkin skin { get { return skin_sk ?? defaultSkin_sk; } set { skin_sk = value; } }
         public static Color color = Color.white;
         public static Color contentColor = Color.white;
-        public static Color backgroundColor = Color.white;
         public static int depth;
         public static bool enabled = true;
 
@@ -145,7 +130,7 @@ namespace UnityEngine
             if (repaint_bl) drawn_lst.Add(new Drawn { kind_str = kind, rect = screen_func(r), text_str = text });
         }
 
-        private static string content_func(GUIContent c) { return c == null ? "" : c.image != null ? c.image.name : c.text; }
+        private static string content_func(GUIContent c) { return c == null ? "" : c.text; }
 
         /// <summary>True once, in the event pass, for the first enabled control under the click.</summary>
         private static bool clicked_func(Rect r)
@@ -156,12 +141,7 @@ namespace UnityEngine
         }
 
         public static void Label(Rect position, string text) { draw_func("Label", position, text); }
-        public static void Label(Rect position, string text, GUIStyle style) { draw_func("Label", position, text); }
-        public static void Label(Rect position, Texture image) { draw_func("Label", position, image == null ? "" : image.name); }
-        public static void Label(Rect position, GUIContent content) { draw_func("Label", position, content_func(content)); }
         public static void DrawTexture(Rect position, Texture image) { draw_func("Texture", position, image == null ? "" : image.name); }
-        public static void Box(Rect position, string text) { draw_func("Box", position, text); }
-        public static void Box(Rect position, Texture image) { draw_func("Box", position, image == null ? "" : image.name); }
         public static void Box(Rect position, GUIContent content) { draw_func("Box", position, content_func(content)); }
 
         public static bool Button(Rect position, string text) { draw_func("Button", position, text); return clicked_func(position); }

@@ -30,7 +30,6 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal List<Component> components_lst = new List<Component>();
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -88,13 +87,12 @@ namespace UnityEngine
 
     public struct Bounds
     {
-        public Vector3 center;
         public Vector3 size;
     }
 
     public class Renderer : Component
     {
-        public virtual Bounds bounds { get { return new Bounds { center = transform.position }; } }
+        public virtual Bounds bounds { get { return new Bounds(); } }
     }
 
     public class SpriteRenderer : Renderer
@@ -106,7 +104,7 @@ namespace UnityEngine
             {
                 Vector3 s = transform.lossyScale_func();
                 Vector2 px = sprite == null ? Vector2.zero : new Vector2(sprite.texture.width, sprite.texture.height);
-                return new Bounds { center = transform.position, size = new Vector3(px.x / 100f * s.x, px.y / 100f * s.y, 0) };
+                return new Bounds { size = new Vector3(px.x / 100f * s.x, px.y / 100f * s.y, 0) };
             }
         }
     }
@@ -157,9 +155,8 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class Collider2D : Behaviour { }
@@ -256,7 +253,7 @@ namespace UnityEngine
         public static int height = 720;
     }
 
-    public enum SystemLanguage { English, Russian, Unknown }
+    public enum SystemLanguage { English, Russian }
 
     public static class Application
     {
@@ -274,7 +271,7 @@ namespace UnityEngine
     }
 
     public enum KeyCode { None, Escape }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended, Canceled }
 
     public struct Touch
     {
