@@ -36,9 +36,6 @@ public class battle_tests
 	/// <summary>A user who has seen the hints, with none left open and no room or One more left by other tests.</summary>
 	static int user_func(string name, string setSql = null)
 	{
-		PhotonNetwork.Disconnect();
-		global.oneMoreGame_bl = false;
-		teach_cl.isTeachWork_bl = false;
 		return users.add_func(name, "firstgame = '1111111111'" + (setSql == null ? "" : ", " + setSql));
 	}
 

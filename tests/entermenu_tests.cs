@@ -23,7 +23,6 @@ public class entermenu_tests
     [Fact]
     public void registered_user_signs_in_and_reaches_main_menu()
     {
-        Application.systemLanguage = SystemLanguage.English;
         play.start_func();
         play.cmd("wait 2.5", "click Register", "wait 0.1", "click Login", "type alice_1", "click E-mail", "type alice@example.com",
             "click Password", "type secret-1", "click Password", "type secret-1", "click Register", "wait 0.1");
@@ -40,7 +39,6 @@ public class entermenu_tests
     [Fact]
     public void sign_in_errors_show_their_texts()
     {
-        Application.systemLanguage = SystemLanguage.English;
         play.start_func();
         users.add_func("bob_12");
         play.cmd("wait 2.5", "click Login", "type bob_12", "click Sign in", "wait 0.1");
@@ -58,7 +56,6 @@ public class entermenu_tests
         Engine.loadScene_func("EnterMenu_sc");
         Engine.frame_func();
         play.cmd("click Войти", "wait 0.1");
-        Application.systemLanguage = SystemLanguage.English;
         Assert.Equal("ru", global.language_str);
         Assert.True(play.drawn_func("Не оставляйте поля пустыми"));
     }
@@ -66,7 +63,6 @@ public class entermenu_tests
     [Fact]
     public void registration_rules()
     {
-        Application.systemLanguage = SystemLanguage.English;
         play.start_func();
         register_func("alice", "", "pw", "pw");
         Assert.True(play.drawn_func(language_scr.logErrors_str[0]));

@@ -12,11 +12,6 @@ public class mainmenu_tests
     {
         play.start_func();
         int id = users.add_func(name, setSql);
-        MainMenu_scr.isShowSndBug_bl = false;
-        teach_cl.isTeachWork_bl = false;
-        global.oneMoreGame_bl = false;
-        global.isGamePreGameIsGoing_bl = false;
-        finscreen_scr.wePlayAlready_bl = false;
         users.menu_func(name);
         return id;
     }

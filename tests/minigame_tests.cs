@@ -13,9 +13,7 @@ public class minigame_tests
 	static void battle_func(string name, float heroY, bool myFirst, int skill = 0)
 	{
 		play.start_func();
-		PhotonNetwork.Disconnect();
 		Engine.frame_func();
-		teach_cl.isTeachWork_bl = global.oneMoreGame_bl = global.isGamePreGameIsGoing_bl = finscreen_scr.wePlayAlready_bl = false; // left by other tests
 		int id = users.add_func(name, "firstgame = '1111111111'");
 		if (skill != 0) users.scalar_func("INSERT INTO usersstuffs_table (playerid, warnumber, skillindex, skillamount) VALUES (" + id + ", " + skill / 100000 + ", " + skill + ", 1)");
 		users.menu_func(name);

@@ -14,6 +14,10 @@ public static class play
 
     public static void start_func()
     {
+        // statics that a new start of the game has and that other tests leave behind
+        PhotonNetwork.Disconnect();
+        teach_cl.isTeachWork_bl = global.oneMoreGame_bl = global.isGamePreGameIsGoing_bl = finscreen_scr.wePlayAlready_bl = MainMenu_scr.isShowSndBug_bl = false;
+        Application.systemLanguage = SystemLanguage.English;
         SqlConnection.dbFolder_str = Path.Combine(Path.GetTempPath(), "mgtests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(SqlConnection.dbFolder_str);
         log_lst.Clear();

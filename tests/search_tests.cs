@@ -7,9 +7,6 @@ public class search_tests
     /// <summary>A fresh start with a new signed-up user (no hints); returns its id.</summary>
     static int user_func(string name, string setSql)
     {
-        PhotonNetwork.Disconnect();
-        global.oneMoreGame_bl = false;
-        teach_cl.isTeachWork_bl = false; // a hint another test left open
         play.start_func();
         return users.add_func(name, "firstgame = '1111111111'" + setSql);
     }

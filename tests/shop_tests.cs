@@ -8,9 +8,6 @@ public class shop_tests
     static int user_func(string name, int coins)
     {
         play.start_func();
-        teach_cl.isTeachWork_bl = false;
-        MainMenu_scr.isShowSndBug_bl = false;
-        global.oneMoreGame_bl = false;
         return users.add_func(name, "dragcoins = " + coins + ", firstgame = '1111111111'");
     }
 

@@ -11,7 +11,6 @@ public class tutorial_tests
     [Fact]
     public void hint_shows_once_per_user_and_question_mark_reopens_it()
     {
-        teach_cl.isTeachWork_bl = false;
         play.start_func();
         users.add_func("ann", "firstgame = '0000000000'");
         users.add_func("bob", "firstgame = '0000000000'");
@@ -38,7 +37,6 @@ public class tutorial_tests
     [Fact]
     public void tutorial_level_played_through_gives_30_coins_the_first_time_only()
     {
-        teach_cl.isTeachWork_bl = false;
         ladderGame_scr.myName_str = null;
         ladderGame_scr.opName_str = null;
         play.start_func();
