@@ -27,10 +27,10 @@ namespace Photon
     }
 }
 
-public enum PhotonTargets { All, Others, MasterClient }
+public enum PhotonTargets { All, Others }
 public enum MatchmakingMode { FillRoom }
-public enum LobbyType { Default, SqlLobby }
-public enum ConnectionState { Disconnected, Connecting, Connected, Disconnecting, InitializingApplication }
+public enum LobbyType { SqlLobby }
+public enum ConnectionState { Disconnected, Connected }
 
 public class TypedLobby
 {
@@ -70,7 +70,7 @@ public class PhotonView : UnityEngine.MonoBehaviour
 {
     public void RPC(string methodName, PhotonTargets target, params object[] parameters)
     {
-        if (target != PhotonTargets.All && !(target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient)) return;
+        if (target != PhotonTargets.All) return;
         foreach (UnityEngine.MonoBehaviour mb in gameObject.components_lst.OfType<UnityEngine.MonoBehaviour>().ToList())
         {
             for (Type t = mb.GetType(); t != null; t = t.BaseType)
