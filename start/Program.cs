@@ -99,7 +99,7 @@ public static class Program
                 break;
             case "screen":
                 Console.WriteLine("scene: " + Engine.loadedScene_str);
-                foreach (Drawn d in Engine.drawn_lst) Console.WriteLine(d);
+                foreach (Drawn d in Engine.drawn_lst.Concat(Engine.sprites_func())) Console.WriteLine(d);
                 return true;
             default:
                 return false;

@@ -104,7 +104,7 @@ namespace UnityEngine
             {
                 Vector3 s = transform.lossyScale_func();
                 Vector2 px = sprite == null ? Vector2.zero : new Vector2(sprite.texture.width, sprite.texture.height);
-                return new Bounds { size = new Vector3(px.x / 100f * s.x, px.y / 100f * s.y, 0) };
+                return new Bounds { size = new Vector3(Math.Abs(px.x / 100f * s.x), Math.Abs(px.y / 100f * s.y), 0) };
             }
         }
     }
@@ -146,6 +146,14 @@ namespace UnityEngine
             float unit = Screen.height / (2f * orthographicSize);
             Vector3 c = transform.position;
             return new Vector3(c.x + (p.x - Screen.width / 2f) / unit, c.y + (p.y - Screen.height / 2f) / unit, p.z);
+        }
+        /// <summary>The inverse of ScreenToWorldPoint for a box of that centre and size, with the GUI's top-left origin.</summary>
+        internal Rect worldToGui_func(Vector3 centre, Vector3 size)
+        {
+            float unit = Screen.height / (2f * orthographicSize);
+            Vector3 c = transform.position;
+            float x = Screen.width / 2f + (centre.x - c.x) * unit, y = Screen.height / 2f - (centre.y - c.y) * unit;
+            return new Rect(x - size.x * unit / 2f, y - size.y * unit / 2f, size.x * unit, size.y * unit);
         }
     }
 
@@ -257,7 +265,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        /// <summary>As Unity does, the machine's own language: Russian for a "ru" UI culture, else English.</summary>
+        public static SystemLanguage systemLanguage = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ru" ? SystemLanguage.Russian : SystemLanguage.English;
         public static string lastOpenedURL_str;
         public static void LoadLevel(string name) { Engine.pendingScene_str = name; }
         public static AsyncOperation LoadLevelAsync(string name)
@@ -489,6 +498,21 @@ namespace UnityEngine
                 pendingScene_str = null;
                 loadScene_func(name);
             }
+        }
+
+        /// <summary>Each live sprite as the main camera shows it, in screen coordinates: what Unity would draw besides OnGUI.</summary>
+        public static List<Drawn> sprites_func()
+        {
+            List<Drawn> sprites = new List<Drawn>();
+            Camera cam = Camera.main;
+            if (cam == null) return sprites;
+            foreach (GameObject o in objects_lst)
+            {
+                SpriteRenderer sr = o.destroyed_bl ? null : o.GetComponent<SpriteRenderer>();
+                if (sr == null || sr.sprite == null) continue;
+                sprites.Add(new Drawn { kind_str = "Sprite", rect = cam.worldToGui_func(o.transform.position, sr.bounds.size), text_str = o.name + " " + sr.sprite.texture.name });
+            }
+            return sprites;
         }
 
         private static void guiCall_func(MonoBehaviour mb)

@@ -125,10 +125,8 @@ public class minigame_tests
 			qubegame_cl qube = GameObject.Find("laddergame").GetComponent<qubegame_cl>();
 			Func<string, int> place = f => (int)typeof(qubegame_cl).GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(qube);
 			int row = place("rAnswHPlace_int"), col = (place("rAnswWPlace_int") + (right ? 0 : 1)) % 6;
-			// The cell's sprite from world to screen: camera at 0,0, orthographic size 5.
-			Vector3 p = GameObject.Find("map_" + row + "_" + col).transform.position;
-			float unit = Screen.height / 10f;
-			play.cmd("click " + (Screen.width / 2f + p.x * unit) + " " + (Screen.height / 2f - p.y * unit));
+			// The cell as the screen lists its sprite.
+			clickAt_func(Engine.sprites_func().Single(d => d.text_str.StartsWith("map_" + row + "_" + col + " ")));
 			Assert.EndsWith(right ? "greenlight" : "redlight", GameObject.Find("rOrNotPict").GetComponent<SpriteRenderer>().sprite.name);
 			int winner = roundWinner_func();
 			if (right) Assert.Equal(1, winner); else Assert.NotEqual(1, winner);
