@@ -303,7 +303,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Method)]
     public class RPC : Attribute { }
 
-    /// <summary>One element that OnGUI drew in the last frame, in screen coordinates.</summary>
+    /// <summary>One element that OnGUI drew in the last frame, or a live sprite, in screen coordinates.</summary>
     public class Drawn
     {
         public string kind_str;
