@@ -77,12 +77,6 @@ namespace UnityEngine
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Transform parent;
-        internal Vector3 lossyScale_func()
-        {
-            Vector3 s = localScale;
-            for (Transform p = parent; p != null; p = p.parent) s = new Vector3(s.x * p.localScale.x, s.y * p.localScale.y, s.z * p.localScale.z);
-            return s;
-        }
     }
 
     public struct Bounds
@@ -102,7 +96,7 @@ namespace UnityEngine
         {
             get
             {
-                Vector3 s = transform.lossyScale_func();
+                Vector3 s = transform.localScale;
                 Vector2 px = sprite == null ? Vector2.zero : new Vector2(sprite.texture.width, sprite.texture.height);
                 return new Bounds { size = new Vector3(Math.Abs(px.x / 100f * s.x), Math.Abs(px.y / 100f * s.y), 0) };
             }
@@ -175,7 +169,7 @@ namespace UnityEngine
         internal bool contains_func(Vector2 p)
         {
             SpriteRenderer sr = GetComponent<SpriteRenderer>();
-            Vector3 size = sr != null ? sr.bounds.size : transform.lossyScale_func();
+            Vector3 size = sr != null ? sr.bounds.size : transform.localScale;
             Vector3 c = transform.position;
             return Math.Abs(p.x - c.x) <= size.x / 2f && Math.Abs(p.y - c.y) <= size.y / 2f;
         }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -53,6 +55,16 @@ public class tutorial_tests
             next_func(4);
             // stray taps on both heroes during the field tour (hint room 8)
             play.cmd("click 320 130", "click 960 130");
+            if (run == 0)
+            {
+                // the start's listing answers here and names the heroes' sprites
+                TextWriter console_tw = Console.Out;
+                StringWriter screen_sw = new StringWriter();
+                Console.SetOut(screen_sw);
+                play.cmd("screen");
+                Console.SetOut(console_tw);
+                Assert.Matches(@"Sprite \(.+\) myWarPart0 ", screen_sw.ToString());
+            }
             next_func(6);
             play.cmd("swipe 320 200 320 330", "wait 1");
             next_func(2);
