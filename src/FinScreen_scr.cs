@@ -428,7 +428,7 @@ public class finscreen_scr : MonoBehaviour
 				// League 0 cannot be lowered.
 				if (opL > 0) {
 						if (maj < (decimal)global.ratioDown_lst [opL]) {
-								if (whoiswinner == 2) {
+								if (whoiswinner != 1) {
 										myNewLeague_int = global.userLeague_int - 1;
 								} else {
 										opNewLeague_int = ladderGame_scr.opLeague_int - 1;			

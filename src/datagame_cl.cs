@@ -400,7 +400,10 @@ public class datagame_cl : Photon.MonoBehaviour
         }        
         getQuestCount_func();
         randQuestNumb_func();
-        getEngData_func(questNumb_int);        
+        if (!getEngData_func(questNumb_int))
+        {
+            return; // a question that could not be read is not sent, nor the previous one again
+        }
         photonView.RPC("sendDataQuestion_RPC", PhotonTargets.All, engId_int,rightAnswer_int,theQuestion_str);       
     }
     void getQuestCount_func()
@@ -428,7 +431,7 @@ public class datagame_cl : Photon.MonoBehaviour
         // избираемый вопрос (1-й столбец в бд)
         questNumb_int = random.Next(1, questCount_int+1);
     }
-    void getEngData_func(int number_int)
+    bool getEngData_func(int number_int)
     {
         SqlConnection dbConnection = new SqlConnection(@global.questDBconn_str);
         // The question is picked by its row position ordered by id, not by the id itself, so gaps
@@ -444,11 +447,11 @@ public class datagame_cl : Photon.MonoBehaviour
             engId_int = (int)reader["id"];            
             theQuestion_str = reader["question"].ToString();
             rightAnswer_int = (int)reader["rightanswer"];          
-			
+			return true;
         }
         catch
         {            
-            
+            return false;
         }
         finally
         {

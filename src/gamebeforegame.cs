@@ -211,6 +211,15 @@ public class gamebeforegame : MonoBehaviour {
     public void finishME_func()
     {
         @global.isGamePreGameIsGoing_bl = false;
+        if (nextQuestDelay_IE != null)
+        {
+            StopCoroutine(nextQuestDelay_IE); // no next question after the session ends
+        }
+        if (newRecord_int > myRecord_int)
+        {
+            writeindb = true;
+            myRecord_int = newRecord_int;
+        }
         if (writeindb == true)
         {
             wrireRecord_func(myRecord_int);
@@ -226,8 +235,8 @@ public class gamebeforegame : MonoBehaviour {
     }//questDelay
     void startNeqQuest_func(int number)
     {
-        // The record is raised when the next question starts, so a best streak from the final
-        // answer before finishME_func is never promoted.
+        // The record is raised when the next question starts; finishME_func raises it for the final
+        // answer.
         if ((newRecord_int > myRecord_int))
         {
             writeindb = true;
@@ -467,7 +476,7 @@ public class gamebeforegame : MonoBehaviour {
     }
     }
     /// <summary>
-    /// Opens its own connection. The connection is only closed after a successful execute.
+    /// Opens its own connection, and closes it whether the execute succeeds or not.
     /// </summary>
     void wrireRecord_func(int numb)
     {
@@ -477,9 +486,13 @@ public class gamebeforegame : MonoBehaviour {
         SQLcommand.Parameters.AddWithValue("@id", @global.userId_int.ToString());
        
        
+        try {
         SQLconn.Open();
         SQLcommand.ExecuteNonQuery();
+        } catch {
+        } finally {
         SQLconn.Close();
+        }
 
     }//wrireRecord_func
 

@@ -174,8 +174,8 @@ public class gamefunctions : MonoBehaviour
 	{
 		isShowLight_bl = false;
 		// Rounded to 2 places via decimal, so ToString avoids long float digit tails.
-		myTime_str = (Math.Round ((decimal)myT, 2)).ToString ();
-		opTime_str = (Math.Round ((decimal)opT, 2)).ToString ();
+		myTime_str = (Math.Round ((decimal)myT, 2)).ToString (System.Globalization.CultureInfo.InvariantCulture);
+		opTime_str = (Math.Round ((decimal)opT, 2)).ToString (System.Globalization.CultureInfo.InvariantCulture);
 		myRes_str = myRes;
 		opRes_str = opRes;
 		whoIsWinner_int = whoIsWinner;

@@ -447,7 +447,11 @@ public class ladderGame_scr : Photon.MonoBehaviour
             {
                 whaitingForOpp_bl = false;
             }
-            if (players[1].allProperties.Count == 9)
+            if (players.Length < 2)
+            {
+                players = PhotonNetwork.playerList;
+            }
+            if (players.Length > 1 && players[1].allProperties.Count == 9)
             {
                 if (isDataLoading)
                 {
@@ -1130,6 +1134,12 @@ public class ladderGame_scr : Photon.MonoBehaviour
         finally
         {
             connection.Close();
+        }
+        if (dt.Rows.Count == 0)
+        {
+            finscreen_scr.isOpDontHere_bl = true;
+            Application.LoadLevel("finGame_sc");
+            return;
         }
         int g = @global.random2.Next(0, dt.Rows.Count);
         string name = dt.Rows[g]["botname"].ToString();
@@ -3074,7 +3084,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         }
         if (!isPlayWithBot_bl)
         {
-            if (PhotonNetwork.isMasterClient && players[1].allProperties.Count == 9)
+            if (PhotonNetwork.isMasterClient && players.Length > 1 && players[1].allProperties.Count == 9)
             {
                 recInBdAfterGame_func();
             }
@@ -3131,9 +3141,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         }
         for (int i = 0; i < opNameClosInd_int.Length; i++)
         {
-            System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"UPDATE userscloses_table SET gamestobroke = @gtb WHERE playerid = @pid AND wepindex = @wepindex", connection);
-            command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@gtb", System.Data.SqlDbType.Int));
-            command.Parameters["@gtb"].Value = opCloseGamesToBroke_int[i] - 1;
+            System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"UPDATE userscloses_table SET gamestobroke = gamestobroke - 1 WHERE playerid = @pid AND wepindex = @wepindex", connection);
             command.Parameters.AddWithValue("@pid", opId_int);
             command.Parameters.AddWithValue("@wepindex", opNameClosInd_int[i].ToString());
             try
@@ -3195,9 +3203,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         {
             if (opSkills_s[i].isSkillUsed_bl)
             {
-                System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"UPDATE usersstuffs_table SET skillamount = @skam WHERE playerid = @pid AND skillindex = @skillindex", connection);
-                command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@skam", System.Data.SqlDbType.Int));
-                command.Parameters["@skam"].Value = opSkillAmount_int[i] - 1;
+                System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"UPDATE usersstuffs_table SET skillamount = skillamount - 1 WHERE playerid = @pid AND skillindex = @skillindex", connection);
                 command.Parameters.AddWithValue("@pid", opId_int);
                 command.Parameters.AddWithValue("@skillindex", opSkills_s[i].skillIndex_int.ToString());
                 try

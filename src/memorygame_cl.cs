@@ -341,7 +341,7 @@ public class memorygame_cl : Photon.MonoBehaviour {
 		timeToThink_fl=(global.memGameTimeToThink_fl*ladderGame_scr.timeDevider_fl);
 		//----
 		myTime_fl=timeToThink_fl;
-		opTime_fl=timeToThink_fl;
+		opTime_fl=global.memGameTimeToThink_fl*ladderGame_scr.opTimeDevider_fl;
 
 		myTimeToShow_str=Math.Round((decimal)timeToThink_fl,2).ToString();
 		isButAvil_bl=true;

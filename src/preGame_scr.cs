@@ -81,6 +81,7 @@ public class preGame_scr : MonoBehaviour
 	void OnGUI ()
 	{
 		GUI.Label (new Rect(10, 10, 500, 40), status_str+ " "+ currentRatioEdge_int);
+		GUI.Label (new Rect(10, 50, 500, 40), infoLabel_str);
 		
 		GUILayout.BeginArea (userInfoZone_rect);
 		GUILayout.BeginHorizontal ();
@@ -112,10 +113,15 @@ public class preGame_scr : MonoBehaviour
 		if (GUI.Button (butPlay_rect, "Play"))
 		{
 			isPlayerFound = false;
+			infoLabel_str = null;
 			getUserWarInfo_func ();
 			getUserSkills_func();
 			
-			searchOppent_func ();
+			// A database problem stops the search; its text stays on the screen.
+			if (infoLabel_str == null)
+			{
+				searchOppent_func ();
+			}
 		}
 		
 		
@@ -194,7 +200,7 @@ public class preGame_scr : MonoBehaviour
 			
 			SqlDataReader warInfo__sqldr = warInfo__sqlc.ExecuteReader ();
 			// Only the first matching row is read; if there are none, reading the columns throws
-			// and the catch sets infoLabel_str.
+			// and the catch sets infoLabel_str and skips the bonuses, so old stats are not raised again.
 			warInfo__sqldr.Read ();
 			
 			attack_fl = (float) System.Convert.ToDouble (warInfo__sqldr["attack"]);
@@ -205,6 +211,7 @@ public class preGame_scr : MonoBehaviour
 		catch
 		{
 			infoLabel_str = "some problem with data base";
+			return;
 		}
 		
 		finally
@@ -249,7 +256,7 @@ public class preGame_scr : MonoBehaviour
 			}
 			catch
 			{
-				
+				infoLabel_str = "some problem with data base";
 			}
 			
 			finally
@@ -277,7 +284,7 @@ public class preGame_scr : MonoBehaviour
 		
 		catch
 		{
-			
+			infoLabel_str = "some problem with data base";
 		}
 		
 		finally
@@ -341,7 +348,7 @@ public class preGame_scr : MonoBehaviour
 		
 		catch
 		{
-			
+			infoLabel_str = "some problem with data base";
 		}
 		
 		finally
@@ -380,7 +387,7 @@ public class preGame_scr : MonoBehaviour
 		
 		catch
 		{
-			
+			infoLabel_str = "some problem with data base";
 		}
 		
 		finally

@@ -523,7 +523,7 @@ public class skillWorkShow : MonoBehaviour {
 			GUI.skin.label.alignment = TextAnchor.UpperLeft;
 			GUI.Label(persRating_rect, playerRating_str);
 			GUI.skin.label.fontSize = (int)global.textSize13_fl;
-			GUI.Label(persCountryName_rect, "World");
+			GUI.Label(persCountryName_rect, playerCountry_str);
 		GUI.EndGroup();
 		
 		GUI.color = Color.white;

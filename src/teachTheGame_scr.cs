@@ -1011,7 +1011,6 @@ public class teachTheGame_scr : MonoBehaviour {
 	
 	private void finalizingTeach_func () {
 		
-		@global.changeTeachProid_func(2);
 		SqlConnection conn = new SqlConnection(@global.usersDBconn_str);
 		SqlCommand th = new SqlCommand("UPDATE users_table SET dragcoins = dragcoins + 30"+ " WHERE id = @id",conn);
 		th.Parameters.AddWithValue("@id", @global.userId_int);
@@ -1019,6 +1018,7 @@ public class teachTheGame_scr : MonoBehaviour {
 		try{
 			conn.Open();
 			th.ExecuteNonQuery();
+			@global.changeTeachProid_func(2); // marked done only once the reward is written
 		}catch{
 		}finally{
 			conn.Close();

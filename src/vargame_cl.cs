@@ -257,7 +257,9 @@ public class vargame_cl : Photon.MonoBehaviour {
         }
         getQuestCount_func(); // найти, сколько вопрос в бд
         randQuestNumb_func(); // рандомить порядковый номер вопроса
-        getEngData_func(questNumb_int); // находим вопрос с указнным порядковым номером = questNumb_int
+        if (!getEngData_func(questNumb_int)) { // находим вопрос с указнным порядковым номером = questNumb_int
+            return; // a question that could not be read is not sent, nor the previous one again
+        }
         // rightanswer from the database is 1-based, so it is mapped through the shuffle with
         // rightAnswer_int - 1.
         photonView.RPC("sendQuestion_RPC", PhotonTargets.All, engId_int, rnummb_int[rightAnswer_int - 1], theQuestion_str, answer_str[0], answer_str[1], answer_str[2], answer_str[3], rnummb_int[0], rnummb_int[1], rnummb_int[2], rnummb_int[3]); // отправить все на сервак
@@ -281,7 +283,7 @@ public class vargame_cl : Photon.MonoBehaviour {
         questNumb_int = random.Next(1, questCount_int + 1);
     }
 
-    private void getEngData_func(int number_int) { // требует - по порядковому номеру (rownumber) узнать остальные данные вопроса
+    private bool getEngData_func(int number_int) { // требует - по порядковому номеру (rownumber) узнать остальные данные вопроса
         SqlConnection sql = new SqlConnection(@global.questDBconn_str);
         SqlCommand sqlCom = new SqlCommand("SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY id ASC) AS rownumber, * FROM quest1_eng) AS hey WHERE rownumber = @rownumber", sql);
         sqlCom.Parameters.AddWithValue("@rownumber", number_int);
@@ -302,7 +304,8 @@ public class vargame_cl : Photon.MonoBehaviour {
             // This still holds the raw 1-based column number. The mapped slot only arrives through
             // the RPC.
             rightAnswer_int = (int)reader["rightanswer"];
-        } catch { } finally { sql.Close(); }
+            return true;
+        } catch { return false; } finally { sql.Close(); }
     }
 
     private void drawQuestion_func() {
