@@ -1450,14 +1450,21 @@ public class MainMenu_scr : MonoBehaviour
         SqlConnection conn = new SqlConnection(global.usersDBconn_str);
         SqlCommand comm = new SqlCommand("SELECT ratiodicr, id FROM gamelogs_table WHERE player1 = @name AND withbot = 1 AND finish = 0", conn);
         comm.Parameters.AddWithValue("@name", userName_str ?? string.Empty);
-        conn.Open();
-        SqlDataReader reader = comm.ExecuteReader();
-        if (reader.Read())
+        try
         {
-            minusRatio = (int)reader["ratiodicr"];
-            idLog = (int)reader["id"];
+            conn.Open();
+            SqlDataReader reader = comm.ExecuteReader();
+            if (reader.Read())
+            {
+                minusRatio = (int)reader["ratiodicr"];
+                idLog = (int)reader["id"];
+            }
         }
-        conn.Close();
+        catch { }
+        finally
+        {
+            conn.Close();
+        }
         if (minusRatio != 0)
         {
             SqlCommand comm1 = new SqlCommand("UPDATE users_table SET ratio = ratio - @minus WHERE name = @name", conn);

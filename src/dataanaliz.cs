@@ -254,7 +254,7 @@ public class dataanaliz
             if (gcgen > 0)
             { statg = Math.Round((decimal)(wargca[i] / gcgen), 2); }
 
-            warStats_str[i] = "Games - " + wargc[i] + "(" + (int)(statg * 100) + "%" + ")" + " " + "Win - " + warcsr[i] + "%";
+            warStats_str[i] = "Games - " + (wargc[i] ?? "0") + "(" + (int)(statg * 100) + "%" + ")" + " " + "Win - " + (warcsr[i] ?? "0") + "%";
         }
     }
     public void readSkillStat_func()

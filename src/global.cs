@@ -283,8 +283,7 @@ public class @global : Photon.MonoBehaviour {
 	}
 	
 	public static int getRandomNumber_func ( int start, int stop ) { 
-		System.Random randnumber2 = new System.Random();
-		return (randnumber2.Next( start, stop + 1));	 //create random number
+		return (random2.Next( start, stop + 1));	 //create random number
 	}
 	
 	public static string nameOfKateg_func ( int number ) {

@@ -83,7 +83,7 @@ public class language_scr {
          //=================== Main menu
          leagues_str[0] = "Rabbit league";
          leagues_str[1] = "Inspire league";
-         leagues_str[2] = "Fair league";
+         leagues_str[2] = "Fear league";
          leagues_str[3] = "Tiger league";
          leagues_str[4] = "Death league";
          leagues_str[5] = "Dragon league";
@@ -109,7 +109,7 @@ public class language_scr {
          logErrors_str[0] = "Do not leave the field empty";
          logErrors_str[1] = "Passwords are not equal";
          logErrors_str[2] = "Nickname must consist of 5 symbols or more";
-         logErrors_str[3] = "В логине используйте только символы (a-z,0-9,_,-)";
+         logErrors_str[3] = "Use only the characters (a-z,0-9,_,-) in the login";
          logErrors_str[4] = "Wrong email format";
          logErrors_str[5] = "Username is already taken";
          logErrors_str[6] = "Connection troubls, try again later";
@@ -117,7 +117,7 @@ public class language_scr {
          logErrors_str[8] = "Registration completed";
          logErrors_str[9] = "Please update your client";
          logErrors_str[10] = "Nickname is already logged on";
-         logErrors_str[11] = "В пароле используйте только символы (a-z,0-9,_,-)";
+         logErrors_str[11] = "Password must consist of 6 symbols or more";
          logErrors_str[12] = "Illegal characters in password";
          logErrors_str[13] = "It is not allowed to register too often";
          //======================= index2
@@ -155,7 +155,7 @@ public class language_scr {
          gametext_str[128] = "Hero"; // Фильтр Герой
          gametext_str[129] = "Equipment type"; // Фильтр Тип вещей
          gametext_str[130] = "Weapon class"; // Фильтр Тип оружия
-         gametext_str[131] = "Категория умений"; // Фильтр Категория умений
+         gametext_str[131] = "Skill category"; // Фильтр Категория умений
          gametext_str[132] = "Additional"; // Фильтр Дополнительно
          gametext_str[133] = "Weapon"; // Фильтр Оружие
          gametext_str[134] = "Skill"; // Фильтр Умение
@@ -274,7 +274,7 @@ public class language_scr {
          skillsNames_str[35] = "Freeze";
          skillDiscr_str[24] = "Deals 50% of your weapon's damage ignoring defense";
          skillDiscr_str[25] = "First digit is revealed (numerical questions only)";
-         skillDiscr_str[26] = "Opponents damage reduced by 50%";
+         skillDiscr_str[26] = "Opponents damage reduced by 25%";
          skillDiscr_str[27] = "Your accuracy increased 3 times (numerical questions only)";
          skillDiscr_str[28] = "Round is replayed in case you lost it";
          skillDiscr_str[29] = "30% of the damage dealt to you is returned";
@@ -546,7 +546,7 @@ public class language_scr {
           // Index 62 is the registration hint.
           teaches_str[62] = "For beginning you are to complete simple registration, it won't take too long";
         
-         teaches_str[73] = "Загляните в Главное меню -> Настройки -> Персонажи, чтобы посмотреть все свои вещи и умения";
+         teaches_str[73] = "Go to Main menu-Settings-Characters to see all your items and skills";
   
      }
      // Russian branch. It is checked separately, so the English branch result is not reused.

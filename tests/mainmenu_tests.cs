@@ -35,7 +35,7 @@ public class mainmenu_tests
     {
         menu_func("ann", "league = 3, firstgame = '1000000000'");
         play.cmd(league_str, "wait 0.5");
-        Assert.True(play.drawn_func("3. Fair league") && play.drawn_func("4. Tiger league") && play.drawn_func("6. Dragon league"));
+        Assert.True(play.drawn_func("3. Fear league") && play.drawn_func("4. Tiger league") && play.drawn_func("6. Dragon league"));
         Assert.False(play.drawn_func("2. "));
         play.cmd("wait 3.5");
         Assert.False(play.drawn_func("Tiger league"));
