@@ -161,6 +161,29 @@ public class battle_tests
 			Assert.Equal(quiz, ladderGame_scr.myHealth_fl == my);
 			Assert.True(quiz ? ladderGame_scr.opHealth_fl < op : ladderGame_scr.myHealth_fl < my);
 		}
+		// a quiz question that cannot be read is not sent: neither the last one again nor a crash
+		users.scalar_func("DROP TABLE quest1_eng", global.questDBconn_str);
+		botFirst_func();
+		for (int i = 0; i < 100 && !play.drawn_func(t_func(83)); i++) step_func(false, null);
+		click_func(drawn_func(t_func(84)));
+		play.cmd("wait 12");
+		Assert.DoesNotContain(Engine.drawn_lst, d => d.text_str != null && quiz_dict.ContainsKey(d.text_str));
+		Assert.DoesNotContain(play.log_lst, l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
+	public void a_networked_battle_waits_for_the_opponent_then_ends_on_the_finish_screen_when_none_comes()
+	{
+		play.start_func();
+		user_func("erin");
+		battle_func("erin");
+		ladderGame_scr.isPlayWithBot_bl = false;
+		Engine.loadScene_func("ladderGame_sc");
+		play.cmd("wait 2");
+		Assert.True(play.drawn_func("Ждем подключения оппонента..."));
+		play.cmd("wait 7");
+		Assert.Equal("finGame_sc", Engine.loadedScene_str);
+		Assert.DoesNotContain(play.log_lst, l => l.StartsWith("Exception"));
 	}
 
 	[Fact]

@@ -28,6 +28,10 @@ public class mainmenu_tests
         users.menu_func("ann");
         Assert.Equal(1185, users.scalar_func("SELECT ratio FROM users_table WHERE name = 'ann'"));
         Assert.Equal(1, users.scalar_func("SELECT finish FROM gamelogs_table WHERE withbot = 1"));
+        // the unfinished-game check failing does not stop the menu
+        users.scalar_func("DROP TABLE gamelogs_table");
+        users.menu_func("ann");
+        Assert.True(play.drawn_func("Play") && play.drawn_func("1185"));
     }
 
     [Fact]

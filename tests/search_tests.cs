@@ -68,6 +68,18 @@ public class search_tests
     }
 
     [Fact]
+    public void without_a_bot_of_the_players_level_the_bot_fallback_ends_on_the_finish_screen()
+    {
+        user_func("lonely", null);
+        users.scalar_func("DELETE FROM bots_table WHERE botlevel = 0");
+        searchAsWizard_func("lonely");
+        for (int i = 0; i < 60 && Engine.loadedScene_str != "finGame_sc"; i++) play.cmd("wait 1");
+        Assert.Equal("finGame_sc", Engine.loadedScene_str);
+        Assert.True(play.drawn_func("У соперника возникли проблемы с подключением!"));
+        Assert.DoesNotContain(play.log_lst, l => l.StartsWith("Exception"));
+    }
+
+    [Fact]
     public void abort_leaves_the_room_and_stops_the_search_escape_returns_to_the_menu()
     {
         user_func("aborter", null);
