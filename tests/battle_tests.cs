@@ -162,9 +162,9 @@ public class battle_tests
 			Assert.True(quiz ? ladderGame_scr.opHealth_fl < op : ladderGame_scr.myHealth_fl < my);
 		}
 		// a quiz question that cannot be read is not sent: neither the last one again nor a crash
-		users.scalar_func("DROP TABLE quest1_eng", global.questDBconn_str);
 		botFirst_func();
-		for (int i = 0; i < 100 && !play.drawn_func(t_func(83)); i++) step_func(false, null);
+		while (!play.drawn_func(t_func(83))) step_func(false, null);
+		users.scalar_func("DROP TABLE quest1_eng", global.questDBconn_str);
 		click_func(drawn_func(t_func(84)));
 		play.cmd("wait 12");
 		Assert.DoesNotContain(Engine.drawn_lst, d => d.text_str != null && quiz_dict.ContainsKey(d.text_str));
