@@ -158,6 +158,18 @@ public class minigame_tests
 	}
 
 	[Fact]
+	public void skill_260001_halves_my_memory_time_and_the_bot_keeps_its_own()
+	{
+		battle_func("half", knight_fl, true, 260001);
+		until_func(120, "Attack");
+		applySkill_func("skills/knight/260001");
+		attack_func(4);
+		until_func(10, "Memorize");
+		Assert.Equal(0.5f, ladderGame_scr.timeDevider_fl);
+		Assert.Equal(global.memGameTimeToThink_fl, memorygame_cl.opTime_fl);
+	}
+
+	[Fact]
 	public void skill_320001_in_a_number_round_does_not_make_an_empty_answer_win()
 	{
 		battle_func("acc", wizard_fl, true, 320001);
