@@ -167,6 +167,7 @@ public class minigame_tests
 		until_func(10, "Memorize");
 		Assert.Equal(0.5f, ladderGame_scr.timeDevider_fl);
 		Assert.Equal(global.memGameTimeToThink_fl, memorygame_cl.opTime_fl);
+		roundWinner_func();
 	}
 
 	[Fact]
