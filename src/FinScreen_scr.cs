@@ -237,7 +237,7 @@ public class finscreen_scr : MonoBehaviour
 						} else {
 								GUI.Label (loseNadpTxt_rect, loseNadp_str);
 								GUI.contentColor = Color.white;
-								GUI.skin.label.fontSize = global.textSize19_fl;
+								GUI.skin.label.fontSize = global.textSize19_int;
 								GUI.skin.label.alignment = TextAnchor.UpperLeft;
 								GUI.Label (umnFrazeTxt_rect, unmnFraze_str);
 				
@@ -276,7 +276,7 @@ public class finscreen_scr : MonoBehaviour
 				{
 						GUI.skin = global.nadp1_skin;
 						GUI.contentColor = Color.white;
-						GUI.skin.label.fontSize = global.textSize19_fl;
+						GUI.skin.label.fontSize = global.textSize19_int;
 						GUI.skin.label.alignment = TextAnchor.UpperCenter;
 			
 						GUI.Label (backButTxt_rect, backButTxt_str);		

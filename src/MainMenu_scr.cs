@@ -29,7 +29,7 @@ public class MainMenu_scr : MonoBehaviour
     private float butShift_fl;                                       // shift of button
     private float butShift2_fl;  // shift of 2 button
     private bool isPreGameShowAnim_bl = false; // if pre game anim start
-    private bool isPreGameShowReady_fl = false;    // if everything is prepaired
+    private bool isPreGameShowReady_bl = false;    // if everything is prepaired
     private bool isBackToMainMenuAnim_bl = false;  // if back to menu anim started
     // pitures
     public static GameObject fonPicture_go;                // fon Picture
@@ -402,7 +402,7 @@ public class MainMenu_scr : MonoBehaviour
         {
             // create button that always there
             createAllGraph_func();
-            if (isPreGameShowReady_fl)
+            if (isPreGameShowReady_bl)
             {
                 if (openMenuType_int == 1)
                 {
@@ -507,7 +507,7 @@ public class MainMenu_scr : MonoBehaviour
             if ((-0.1938f + butShift_fl) * Screen.height > Screen.width / 2)
             {
                 isPreGameShowAnim_bl = false;
-                isPreGameShowReady_fl = true;
+                isPreGameShowReady_bl = true;
             }
         }
 
@@ -965,7 +965,7 @@ public class MainMenu_scr : MonoBehaviour
             }
 
         }
-        if (isPreGameShowReady_fl && openMenuType_int == 2)
+        if (isPreGameShowReady_bl && openMenuType_int == 2)
         {
             GUI.DrawTexture(setMenuSel_rect, selElPict_t2d);
         }
@@ -1400,7 +1400,7 @@ public class MainMenu_scr : MonoBehaviour
 
         isPreGameShowAnim_bl = false; // if pre game anim start
         isBackToMainMenuAnim_bl = false; // if pre game anim start
-        isPreGameShowReady_fl = false; // if everything is prepaired
+        isPreGameShowReady_bl = false; // if everything is prepaired
         createBut_func(0, 1); // return position of big button in menu 1
         createBut_func(0, 2); // return position of big button in menu 2
 
@@ -1926,7 +1926,7 @@ public class MainMenu_scr : MonoBehaviour
 
         GUI.skin = global.nadp3_skin;
         GUI.contentColor = Color.black;
-        GUI.skin.label.fontSize = global.textSize4_fl;
+        GUI.skin.label.fontSize = global.textSize4_int;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(rAppTxt_rect, rAppMainTxt_str);
         GUI.DrawTexture(rAppBut1_rect, rAppButtBlack_t2d);

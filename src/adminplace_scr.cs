@@ -127,7 +127,7 @@ public class adminplace_scr : MonoBehaviour
         GUI.skin.label.fontSize = (int)@global.textSize7_fl;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(mainText_rect, "Admin place");
-        GUI.skin.label.fontSize = @global.textSize6_fl;
+        GUI.skin.label.fontSize = @global.textSize6_int;
         GUI.skin.label.alignment = TextAnchor.UpperLeft;
         GUI.Label(statTypeTxt_rect, "Stat Type - ");
 
@@ -178,7 +178,7 @@ public class adminplace_scr : MonoBehaviour
                     }
                     else if (statType_int == 1)
                     {
-                        GUI.skin.label.fontSize = @global.textSize6_fl;
+                        GUI.skin.label.fontSize = @global.textSize6_int;
                         GUI.skin.label.alignment = TextAnchor.MiddleLeft;
                         GUI.Label(statTable_rect[a, d], statTexts_str[a, d]);
                     }

@@ -55,7 +55,7 @@ public class entermenu_scr : MonoBehaviour {
 
 		GUI.skin = global.nadp1_skin;
 		GUI.contentColor = Color.white;
-		GUI.skin.label.fontSize = global.textSize19_fl;
+		GUI.skin.label.fontSize = global.textSize19_int;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		GUI.Label(message_rect, message_str);
 
@@ -71,7 +71,7 @@ public class entermenu_scr : MonoBehaviour {
 		GUI.DrawTexture(leftBut_rect, butPict_t2d);
 		GUI.DrawTexture(rightBut_rect, butPict_t2d);
 		GUI.skin = global.ordbut_skin;
-		GUI.skin.button.fontSize = global.textSize19_fl;
+		GUI.skin.button.fontSize = global.textSize19_int;
 		if (isRegister_bl) {
 			if (GUI.Button(leftBut_rect, language_scr.gametext_str[4])) {
 				register_func();

@@ -116,12 +116,12 @@ public class @global : Photon.MonoBehaviour {
 	public static Color color26_clr = new Color(0.50980395f, 0.5647059f, 0.6392157f);
 	//*************SIZE TEXT*************//
 	//gui
-	public static int textSize1_fl = (int) (Screen.height * 0.0318f);
-	public static int textSize2_fl = (int) (Screen.height * 0.027f);
+	public static int textSize1_int = (int) (Screen.height * 0.0318f);
+	public static int textSize2_int = (int) (Screen.height * 0.027f);
 	public static float textSize3_fl = (float) (Screen.height * 0.0333f);
-	public static int textSize4_fl = (int) (Screen.height * 0.0302f);
+	public static int textSize4_int = (int) (Screen.height * 0.0302f);
 	public static float textSize5_fl = (float) (Screen.height * 0.0234f);
-	public static int textSize6_fl = (int) (Screen.height * 0.026f);
+	public static int textSize6_int = (int) (Screen.height * 0.026f);
 	public static float textSize7_fl = (float) (Screen.height * 0.0516f);
 	public static float textSize8_fl = (float) (Screen.height * 0.0443f);
 	public static float textSize9_fl = (float) (Screen.height * 0.0417f);
@@ -134,9 +134,9 @@ public class @global : Photon.MonoBehaviour {
 	public static float textSize16_fl = (float) (Screen.height * 0.015f);
 	public static float textSize17_fl = (float) (Screen.height * 0.0234f);
 	public static float textSize18_fl = (float) (Screen.height * 0.0375f);
-	public static int textSize19_fl = (int) (Screen.height * 0.03125f);
-	public static int textSize20_fl = (int) (Screen.height * 0.0286f);
-	public static int textSize21_fl = (int) (Screen.height * 0.027f);
+	public static int textSize19_int = (int) (Screen.height * 0.03125f);
+	public static int textSize20_int = (int) (Screen.height * 0.0286f);
+	public static int textSize21_int = (int) (Screen.height * 0.027f);
 	public static float textSize22_fl = (float) (Screen.height * 0.0188f);
 	public static float textSize23_fl = (float) (Screen.height * 0.0365f);
 	public static float textSize24_fl = (float) (Screen.height * 0.0813f);
@@ -438,9 +438,9 @@ public class @global : Photon.MonoBehaviour {
 	
 	public static Vector3 chScale_func ( Sprite pict_sp, float pictHeightSize_fl, float scaleRate_fl ) {
 		Vector3 boxScale;
-		float world_height_int = (int) pict_sp.texture.height;
-		float real_height_int = scaleRate_fl * world_height_int;
-		float scale_flt = (pictHeightSize_fl * Screen.height) / real_height_int;
+		float world_height_fl = pict_sp.texture.height;
+		float real_height_fl = scaleRate_fl * world_height_fl;
+		float scale_flt = (pictHeightSize_fl * Screen.height) / real_height_fl;
 		boxScale = new Vector3(scale_flt, scale_flt, 1f);
 		return boxScale;
 	}

@@ -136,7 +136,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     Rect warriorsZone_rect;
     Rect parametrsZone_rect;
     Rect questionZone_rect;
-    Rect actionZone_func;
+    Rect actionZone_rect;
     int questType_int;
     public static bool raundIsFinish_bl;
     public static int whoIsWinner_int;
@@ -825,7 +825,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             GUI.DrawTexture(infoBoard_rect, fonx_t2d);
             GUI.skin = @global.nadp1_skin;
             GUI.contentColor = @global.color16_clr;
-            GUI.skin.label.fontSize = (int)(@global.textSize1_fl);
+            GUI.skin.label.fontSize = @global.textSize1_int;
             GUI.skin.label.alignment = TextAnchor.MiddleCenter;
             GUI.Label(infoBoard_rect, "Ждем подключения оппонента...");
         }
@@ -1874,7 +1874,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
                         else
                         {
                             GUI.skin = nadp4_skin;
-                            GUI.skin.label.fontSize = @global.textSize2_fl;
+                            GUI.skin.label.fontSize = @global.textSize2_int;
                             GUI.skin.label.alignment = TextAnchor.UpperCenter;
                             GUI.contentColor = @global.color19_clr;
                             GUI.Label(skDiscrUnavailDraw_rect, skDiscrUnavailNadpTxt_str[3]);
@@ -1901,7 +1901,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
                         else
                         {
                             GUI.skin = nadp4_skin;
-                            GUI.skin.label.fontSize = @global.textSize2_fl;
+                            GUI.skin.label.fontSize = @global.textSize2_int;
                             GUI.skin.label.alignment = TextAnchor.UpperCenter;
                             GUI.contentColor = @global.color19_clr;
                             GUI.Label(skDiscrUnavailDraw_rect, skDiscrUnavailNadpTxt_str[2]);
@@ -1913,7 +1913,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             else
             {
                 GUI.skin = nadp4_skin;
-                GUI.skin.label.fontSize = @global.textSize2_fl;
+                GUI.skin.label.fontSize = @global.textSize2_int;
                 GUI.skin.label.alignment = TextAnchor.UpperCenter;
                 GUI.contentColor = @global.color19_clr;
                 GUI.Label(skDiscrUnavailDraw_rect, skDiscrUnavailNadpTxt_str[1] + chosenSkill_chs.comCoolDown_int);
@@ -1923,7 +1923,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         else
         {
             GUI.skin = nadp4_skin;
-            GUI.skin.label.fontSize = @global.textSize2_fl;
+            GUI.skin.label.fontSize = @global.textSize2_int;
             GUI.skin.label.alignment = TextAnchor.UpperCenter;
             GUI.contentColor = @global.color19_clr;
             GUI.Label(skDiscrUnavailDraw_rect, skDiscrUnavailNadpTxt_str[0]);
@@ -2144,7 +2144,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     {
         GUI.skin = @global.nadp6_skin;
         GUI.contentColor = Color.white;
-        GUI.skin.label.fontSize = @global.textSize2_fl;
+        GUI.skin.label.fontSize = @global.textSize2_int;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(myHealthText_rect, myHealthToShow_str);
         GUI.Label(myAttackText_rect, System.Math.Round(myAttack_fl, 0).ToString());
@@ -3752,7 +3752,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(finWinLoseTxtShow_rect, globalWinLoseTxt_str);
         GUI.contentColor = @global.color21_clr;
-        GUI.skin.label.fontSize = (int)(@global.textSize6_fl);
+        GUI.skin.label.fontSize = @global.textSize6_int;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(finTxtDiscrShow_rect, finTxtDiscr_txt);
         GUI.EndGroup();

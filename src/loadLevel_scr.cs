@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 
 public class loadLevel_scr : MonoBehaviour 
 {
-	public static string levelToLoad_scr;
+	public static string levelToLoad_str;
 	int rotNumber_int = 2;
 	float clockTimeToStay_fl = 1.0f;
 	

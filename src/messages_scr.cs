@@ -139,7 +139,7 @@ public class messages_scr : MonoBehaviour
 			GUI.contentColor = Color.black;
 			// This changes the shared skin object itself, so the font size and alignment carry
 			// over to every later user of global.nadp3_skin.
-			GUI.skin.label.fontSize = global.textSize20_fl;
+			GUI.skin.label.fontSize = global.textSize20_int;
 			GUI.skin.label.alignment = TextAnchor.MiddleRight;
 			GUI.Label (messFromTxt_rect, "От:");
 			

@@ -278,8 +278,8 @@ public class preGame_scr : MonoBehaviour
 		{
 			sqliteCon.Open ();
 			
-			SqlDataAdapter warUp__sqldr = new SqlDataAdapter (warUp__sqlc);
-			warUp__sqldr.Fill (warUp__dt);
+			SqlDataAdapter warUp__sqla = new SqlDataAdapter (warUp__sqlc);
+			warUp__sqla.Fill (warUp__dt);
 		}
 		
 		catch

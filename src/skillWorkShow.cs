@@ -359,7 +359,7 @@ public class skillWorkShow : MonoBehaviour {
 			
 			GUI.skin = global.nadp1_skin;
 	        GUI.contentColor = Color.black;
-			GUI.skin.label.fontSize = (int)global.textSize19_fl;
+			GUI.skin.label.fontSize = global.textSize19_int;
 			GUI.skin.label.alignment = TextAnchor.UpperCenter;
 			GUI.Label(workSkillNameTxt_rect, skName_str);
 			

@@ -684,7 +684,7 @@ public class teachTheGame_scr : MonoBehaviour {
 		GUI.skin = global.nadp6_skin;
 		//get my param
 		GUI.contentColor = Color.white;
-		GUI.skin.label.fontSize = global.textSize2_fl;
+		GUI.skin.label.fontSize = global.textSize2_int;
 		GUI.skin.label.alignment = TextAnchor.UpperCenter;
 		GUI.Label(myHealthText_rect,(System.Math.Round((double)myHealthToShow_fl,0)).ToString());
 		GUI.Label(myAttackText_rect,(System.Math.Round((double)myAttack_fl,0)).ToString());

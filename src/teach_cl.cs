@@ -404,7 +404,7 @@ public class teach_cl : MonoBehaviour {
         GUI.contentColor = Color.black;
         // The label settings change the shared nadp1 skin, so other users of that skin see this
         // size and alignment.
-        GUI.skin.label.fontSize = global.textSize20_fl;
+        GUI.skin.label.fontSize = global.textSize20_int;
         GUI.skin.label.alignment = TextAnchor.UpperLeft;
         GUI.Label(tWinText_rect, ourText_str);
 
