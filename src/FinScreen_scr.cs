@@ -400,23 +400,23 @@ public class finscreen_scr : MonoBehaviour
 				myNewLeague_int = global.userLeague_int;
 				opNewLeague_int = ladderGame_scr.opLeague_int;
 				decimal plus, maj;
-				int myL, opL;
+				int winLeague_int, loseLeague_int;
 
 				if (whoiswinner == 1) {
 						plus = myRoundRatio_dc;
-						myL = global.userLeague_int;
+						winLeague_int = global.userLeague_int;
 						maj = opRoundRatio_dc;
-						opL = ladderGame_scr.opLeague_int;
+						loseLeague_int = ladderGame_scr.opLeague_int;
 				} else {
 						plus = opRoundRatio_dc;
-						myL = ladderGame_scr.opLeague_int;
+						winLeague_int = ladderGame_scr.opLeague_int;
 						maj = myRoundRatio_dc;
-						opL = global.userLeague_int;
+						loseLeague_int = global.userLeague_int;
 				}
 
 				// The top league has no next threshold, so promotion is skipped there.
-				if (myL < global.ratioUp_lst.Count - 1) {
-						if (plus > (decimal)global.ratioUp_lst [myL + 1]) {
+				if (winLeague_int < global.ratioUp_lst.Count - 1) {
+						if (plus > (decimal)global.ratioUp_lst [winLeague_int + 1]) {
 								if (whoiswinner == 1) {
 										myNewLeague_int = global.userLeague_int + 1;
 								} else {
@@ -426,8 +426,8 @@ public class finscreen_scr : MonoBehaviour
 				}
 
 				// League 0 cannot be lowered.
-				if (opL > 0) {
-						if (maj < (decimal)global.ratioDown_lst [opL]) {
+				if (loseLeague_int > 0) {
+						if (maj < (decimal)global.ratioDown_lst [loseLeague_int]) {
 								if (whoiswinner != 1) {
 										myNewLeague_int = global.userLeague_int - 1;
 								} else {

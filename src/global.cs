@@ -446,11 +446,11 @@ public class @global : Photon.MonoBehaviour {
 	}
 	
 	public static Vector3 chPos_func ( float heightRelShift_fl, float widthRlCenterShift_fl, float z ) { 
-		Vector3 scale = new Vector3();
-		scale.x = Screen.width/2 + (widthRlCenterShift_fl * Screen.height);
-		scale.y = Screen.height - (heightRelShift_fl * Screen.height);
-		scale.z = 0;
-		Vector3 boxPos = Camera.main.ScreenToWorldPoint(scale);
+		Vector3 screenPos_vec = new Vector3();
+		screenPos_vec.x = Screen.width/2 + (widthRlCenterShift_fl * Screen.height);
+		screenPos_vec.y = Screen.height - (heightRelShift_fl * Screen.height);
+		screenPos_vec.z = 0;
+		Vector3 boxPos = Camera.main.ScreenToWorldPoint(screenPos_vec);
 		boxPos = new Vector3(boxPos.x, boxPos.y, z);
 		return boxPos; 
 	}

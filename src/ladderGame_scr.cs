@@ -2102,12 +2102,12 @@ public class ladderGame_scr : Photon.MonoBehaviour
     }
     Vector3 chScale_func(Sprite pict_sp, float pictHeightSize_fl)
     {
-        Vector3 z_vec;
+        Vector3 scaleToMul_vec;
         float height_fl = pict_sp.texture.height;
         float scalingPor_fl = scaleRate_fl * height_fl;
         float scl_fl = pictHeightSize_fl * Screen.height / scalingPor_fl;
-        z_vec = new Vector3(scl_fl, scl_fl, 1f);
-        return z_vec;
+        scaleToMul_vec = new Vector3(scl_fl, scl_fl, 1f);
+        return scaleToMul_vec;
     }
 
     Vector3 chPos_func(float heightRelShift_fl, float widthRlCenterShift_fl, float z)

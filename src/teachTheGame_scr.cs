@@ -483,8 +483,8 @@ public class teachTheGame_scr : MonoBehaviour {
 		float UnitsYcam_fl = Camera.main.orthographicSize;
 		float PixelsYscr_fl = Screen.height;
 		
-		float UnitsPerPixel_fl = PixelsYscr_fl/(2*UnitsYcam_fl);
-		scaleRate_fl = UnitsPerPixel_fl/@global.pixelPerUnitForSprite_fl;
+		float PixelsPerUnit_fl = PixelsYscr_fl/(2*UnitsYcam_fl);
+		scaleRate_fl = PixelsPerUnit_fl/@global.pixelPerUnitForSprite_fl;
 	}
 	
 	private void createPictGO_func () {
@@ -644,8 +644,8 @@ public class teachTheGame_scr : MonoBehaviour {
 	
 	private Vector3 chPos3_func (float heightRelShift_fl,float widthRlCenterShift_fl,float z) {
 		
-		Vector3 centrScr_v3 = new Vector3(Screen.width*0.75f+widthRlCenterShift_fl,Screen.height - heightRelShift_fl,0);
-		Vector3 posToMove_v3 = Camera.main.ScreenToWorldPoint(centrScr_v3);
+		Vector3 bottomDown_v3 = new Vector3(Screen.width*0.75f+widthRlCenterShift_fl,Screen.height - heightRelShift_fl,0);
+		Vector3 posToMove_v3 = Camera.main.ScreenToWorldPoint(bottomDown_v3);
 		posToMove_v3 = new Vector3(posToMove_v3.x,posToMove_v3.y,z);
 		
 		return posToMove_v3;

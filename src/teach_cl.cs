@@ -94,8 +94,8 @@ public class teach_cl : MonoBehaviour {
             {
                 // Input.mousePosition counts y from the bottom, while IMGUI rectangles count it
                 // from the top, so y is flipped before the hit test.
-                Vector2 mousePosFromOpServ = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-                if (!tWinAll_rect.Contains(mousePosFromOpServ))
+                Vector2 mouseGuiPos_v2 = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+                if (!tWinAll_rect.Contains(mouseGuiPos_v2))
                 {
                     // Behaviour 1 keeps the popup and swaps in the outside-click text; behaviour 2
                     // closes it. Any other value ignores outside clicks.
