@@ -156,11 +156,11 @@ public class finscreen_scr : MonoBehaviour
 
 				// Rating delta shown next to the new rating, e.g. old 1500.0, new 1516 gives "1516
 				// (+16)". Zero counts as a gain and is shown green.
-				decimal helpme = myRoundRatio_dc - (decimal)myRatio_fl;
-				if (helpme >= 0) {
-						finRat_str = myRoundRatio_dc.ToString () + "<color=#afe453> (+" + helpme.ToString () + ")</color>";
+				decimal ratioDelta_dc = myRoundRatio_dc - (decimal)myRatio_fl;
+				if (ratioDelta_dc >= 0) {
+						finRat_str = myRoundRatio_dc.ToString () + "<color=#afe453> (+" + ratioDelta_dc.ToString () + ")</color>";
 				} else {
-						finRat_str = myRoundRatio_dc.ToString () + "<color=#d22c57> (" + helpme.ToString () + ")</color>";
+						finRat_str = myRoundRatio_dc.ToString () + "<color=#d22c57> (" + ratioDelta_dc.ToString () + ")</color>";
 				}
 
 

@@ -224,9 +224,9 @@ public class MainMenu_scr : MonoBehaviour
     private int playersOnServer_int = 0;
     private int serverPing_int;
     private int playerInGame_int = 0;
-    private string aa;
+    private string connectionState_str;
     private bool isAdminSee_bl;
-    private string f;
+    private string roomsCount_str;
     private RoomInfo[] room;
 
 
@@ -279,7 +279,7 @@ public class MainMenu_scr : MonoBehaviour
     private Color color1_clr = new Color(1f, 1f, 1f, .75f);
 
     public string status_str = string.Empty;
-    int k = 3;
+    int hiddenDots_int = 3;
     int maxDiffSearch = 600;// maximum differense for search
 
     private IEnumerator waitOpInRoom_IE; // connect to room during delay
@@ -463,7 +463,7 @@ public class MainMenu_scr : MonoBehaviour
         GUI.contentColor = Color.black;
         GUI.skin.label.fontSize = (int)global.textSize13_fl;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
-        GUI.Label(servInfo_rect, "Players - "+playersOnServer_int+"\r\nIn Game - "+playerInGame_int + "\r\nPing - "+serverPing_int + "\r\n" + f + "\r\n"+ status_str);
+        GUI.Label(servInfo_rect, "Players - "+playersOnServer_int+"\r\nIn Game - "+playerInGame_int + "\r\nPing - "+serverPing_int + "\r\n" + roomsCount_str + "\r\n"+ status_str);
     }
 
 
@@ -484,7 +484,7 @@ public class MainMenu_scr : MonoBehaviour
 
 
             serverPing_int = PhotonNetwork.GetPing();
-            aa = PhotonNetwork.connectionState.ToString();
+            connectionState_str = PhotonNetwork.connectionState.ToString();
             playerInGame_int = PhotonNetwork.countOfPlayersInRooms;
 
             if (playersInGameX_int != playerInGame_int)
@@ -496,7 +496,7 @@ public class MainMenu_scr : MonoBehaviour
                 playersInGameX_int = playerInGame_int;
             }
 
-            f = "rooms " + PhotonNetwork.countOfRooms.ToString();
+            roomsCount_str = "rooms " + PhotonNetwork.countOfRooms.ToString();
         }
         
         if (isPreGameShowAnim_bl)
@@ -543,17 +543,17 @@ public class MainMenu_scr : MonoBehaviour
         // if search has stated
         if (isGameSearching_bl)
         {
-            searchPlayerTxtShow_str = searchPlayerTxt_str.Substring(0, searchPlayerTxt_str.Length - k);
+            searchPlayerTxtShow_str = searchPlayerTxt_str.Substring(0, searchPlayerTxt_str.Length - hiddenDots_int);
 
             time1_fl += Time.deltaTime * 2;
             if (time1_fl >= 1)
             {
-                k--;
+                hiddenDots_int--;
                 time1_fl = 0;
             }
-            if (k < 0)
+            if (hiddenDots_int < 0)
             {
-                k = 3;
+                hiddenDots_int = 3;
             }
         }
         // if we need to draw plask
@@ -916,7 +916,7 @@ public class MainMenu_scr : MonoBehaviour
         fonPicture_go = new GameObject("myfon");
         fonPicture_sprite = Resources.Load<Sprite>("pictures/menues/startmenu/fons/startfon" + number);
 
-        var Sprwois = fonPicture_go.AddComponent<SpriteRenderer>();
+        fonPicture_go.AddComponent<SpriteRenderer>();
         var cameraDist = Camera.main.orthographicSize;
         var worldHeight = Screen.height / (2.0f * cameraDist);
         var unnitsSizea = worldHeight / global.pixelPerUnitForSprite_fl;
@@ -1526,14 +1526,13 @@ public class MainMenu_scr : MonoBehaviour
         wepIndexes_int = new int[3];
         gamesToBroke_int = new int[3];
 
-        int intern = warNumber;// who ratio
 
         for (int i = 0; i < 3; i++)
         {
             SqlCommand comm = new SqlCommand("SELECT wepindex, gamestobroke, incrattack, incrshield, incrhealth FROM userscloses_table WHERE playerid = @pid AND place = @place AND warnumb = @warnumb AND isup = 1", conn);
             comm.Parameters.AddWithValue("@pid", global.userId_int.ToString());
             comm.Parameters.AddWithValue("@place", i);
-            comm.Parameters.AddWithValue("@warnumb", intern);
+            comm.Parameters.AddWithValue("@warnumb", warNumber);
             try
             {
                 conn.Open();
@@ -1548,7 +1547,7 @@ public class MainMenu_scr : MonoBehaviour
                 }
                 else
                 {
-                    wepIndexes_int[i] = global.getWepIndex(intern, i);
+                    wepIndexes_int[i] = global.getWepIndex(warNumber, i);
                 }
             }
             catch { }
@@ -1561,7 +1560,7 @@ public class MainMenu_scr : MonoBehaviour
         // get bonus skills
         SqlCommand comm1 = new SqlCommand("SELECT wepindex, gamestobroke ,incrattack, incrshield, incrhealth  FROM userscloses_table WHERE playerid = @pid AND place = 3 AND warnumb = @warnumb AND isup = 1 ORDER BY wepindex", conn);
         comm1.Parameters.AddWithValue("@pid", global.userId_int.ToString());
-        comm1.Parameters.AddWithValue("@warnumb", intern);
+        comm1.Parameters.AddWithValue("@warnumb", warNumber);
         DataTable myTable = new DataTable();// create data table
         try
         {
@@ -1812,7 +1811,7 @@ public class MainMenu_scr : MonoBehaviour
         }
     }
 
-    IEnumerator dd(float delay)
+    IEnumerator logTimeAfterDelay_IE(float delay)
     {
         yield return new WaitForSeconds(delay);
         time2 = Time.time;

@@ -516,15 +516,15 @@ public class @global : Photon.MonoBehaviour {
 	}
 	
 	public static void teachInit_func  ( int roomNumber, int teachNumber ) {
-		bool bol = true;
+		bool isShowTeach_bl = true;
 		if ( teachNumber != (-1) ) {
 			if ( proidTeach_str[teachNumber] == '1') {
-				bol = false;
+				isShowTeach_bl = false;
 			}else{
 				changeTeachProid_func( teachNumber );
 			}
 		}
-		teach_cl.initTeachSys_func( roomNumber, 0, bol);
+		teach_cl.initTeachSys_func( roomNumber, 0, isShowTeach_bl);
 	}
 	/**************END OF TEACH THE FUCKING GAME**************/
 	

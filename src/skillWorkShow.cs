@@ -141,7 +141,7 @@ public class skillWorkShow : MonoBehaviour {
 		skillDiscrFon_t2d = (Texture2D)Resources.Load("pictures/gamepict/panel/nameparamsv2", typeof(Texture2D));
 	}
 	//-------------------------------------------------------------
-	public static float k;
+	public static float primSkillTime_fl;
 	public static bool isteach_bl;
 	/// <summary>
 	/// Resets the fade timer and alpha for the used-skill banner; isteach_bl also blocks clicks on
@@ -151,15 +151,15 @@ public class skillWorkShow : MonoBehaviour {
 		isteach_bl = isteach;
 		
 		primSkillColAlfa_fl = 1f;
-		k = 0f;
+		primSkillTime_fl = 0f;
 	}
 	//-------------------------------------------------------------		
 	void Update () {
 		// The used-skill banner stays fully opaque for 2.5 s, then fades at half alpha per second,
-		// so it disappears about 4.5 s after funcEnter_func resets k and the alpha.
+		// so it disappears about 4.5 s after funcEnter_func resets primSkillTime_fl and the alpha.
 		if(isPrimenSkillWork_bl){
-			k += Time.deltaTime;
-			if(k>2.5f)
+			primSkillTime_fl += Time.deltaTime;
+			if(primSkillTime_fl>2.5f)
 				primSkillColAlfa_fl -= Time.deltaTime/2;
 			
 			primenElementsColor.a = primSkillColAlfa_fl;
@@ -285,14 +285,14 @@ public class skillWorkShow : MonoBehaviour {
 					// computed as naberBefSrabCount_int minus naberSkillCount_int; for example 5
 					// and 2 show "3".
 					if(!isteach_bl && ladderGame_scr.mySkill_s[mySkNumbers_int[i]].isSkillNaber_bl){
-						int wtf = ladderGame_scr.mySkill_s[mySkNumbers_int[i]].naberBefSrabCount_int - ladderGame_scr.mySkill_s[mySkNumbers_int[i]].naberSkillCount_int;
+						int chargesLeft_int = ladderGame_scr.mySkill_s[mySkNumbers_int[i]].naberBefSrabCount_int - ladderGame_scr.mySkill_s[mySkNumbers_int[i]].naberSkillCount_int;
 						
 						GUI.color = Color.white;
 						GUI.skin = global.nadp3_skin;
 			            GUI.contentColor = global.color23_clr;
 						GUI.skin.label.fontSize = (int)(Screen.height*0.05f);
 						GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-						GUI.Label(mySkillGroup_rect[i], wtf.ToString());
+						GUI.Label(mySkillGroup_rect[i], chargesLeft_int.ToString());
 						GUI.color = warPanel_col;
 					}
 				}
@@ -320,17 +320,17 @@ public class skillWorkShow : MonoBehaviour {
 					}
 					
 					if(ladderGame_scr.opSkills_s[opSkNumbers_int[i]].isSkillNaber_bl){
-						int wtf = ladderGame_scr.opSkills_s[opSkNumbers_int[i]].naberBefSrabCount_int - ladderGame_scr.opSkills_s[opSkNumbers_int[i]].naberSkillCount_int;
+						int chargesLeft_int = ladderGame_scr.opSkills_s[opSkNumbers_int[i]].naberBefSrabCount_int - ladderGame_scr.opSkills_s[opSkNumbers_int[i]].naberSkillCount_int;
 						
 						// Unlike the player's own panel, the opponent's counter is hidden once it
 						// reaches zero or below.
-						if(wtf>0){
+						if(chargesLeft_int>0){
 							GUI.color = Color.white;
 							GUI.skin = global.nadp3_skin;
 				            GUI.contentColor = global.color23_clr;
 							GUI.skin.label.fontSize = (int)(Screen.height*0.05f);
 							GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-							GUI.Label(opSkillGroup_rect[i], wtf.ToString());
+							GUI.Label(opSkillGroup_rect[i], chargesLeft_int.ToString());
 							GUI.color = warPanel_col;
 						}
 					}
