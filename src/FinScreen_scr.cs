@@ -212,8 +212,8 @@ public class finscreen_scr : MonoBehaviour
 						GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 						GUI.Label (neJavlSop_rect, "У соперника возникли проблемы с подключением!");
 			
-						GUI.DrawTexture (ratioPlask_rect, (Texture)ratioPlask_t2d);
-						GUI.DrawTexture (ratioPict_rect, (Texture)myLeague_t2d);
+						GUI.DrawTexture (ratioPlask_rect, ratioPlask_t2d);
+						GUI.DrawTexture (ratioPict_rect, myLeague_t2d);
 						GUI.skin = global.nadp1_skin;
 						GUI.contentColor = Color.white;
 						GUI.skin.label.fontSize = (int)global.textSize25_fl;
@@ -222,9 +222,9 @@ public class finscreen_scr : MonoBehaviour
 				} else {
 
 						if (whoIsWinner_int == 1) {
-								GUI.DrawTexture (mainPict_rect, (Texture)mainPictWin_t2d);
+								GUI.DrawTexture (mainPict_rect, mainPictWin_t2d);
 						} else {
-								GUI.DrawTexture (losePict_rect, (Texture)mainPictLose_t2d);
+								GUI.DrawTexture (losePict_rect, mainPictLose_t2d);
 						}
 						GUI.skin = global.nadp4_skin;
 						GUI.contentColor = global.color22_clr;
@@ -244,8 +244,8 @@ public class finscreen_scr : MonoBehaviour
 								GUI.skin.label.alignment = TextAnchor.UpperRight;
 								GUI.Label (umnFrazeAuthor_rect, "- " + umnAuthor_str);
 						}
-						GUI.DrawTexture (ratioPlask_rect, (Texture)ratioPlask_t2d);
-						GUI.DrawTexture (ratioPict_rect, (Texture)myLeague_t2d);
+						GUI.DrawTexture (ratioPlask_rect, ratioPlask_t2d);
+						GUI.DrawTexture (ratioPict_rect, myLeague_t2d);
 						GUI.skin = global.nadp1_skin;
 						GUI.contentColor = Color.white;
 						GUI.skin.label.fontSize = (int)global.textSize25_fl;
@@ -253,8 +253,8 @@ public class finscreen_scr : MonoBehaviour
 						GUI.Label (ratioText_rect, finRat_str);
 				}
 
-				GUI.DrawTexture (backBut_rect, (Texture)butPict_t2d);
-				GUI.DrawTexture (moreBut_rect, (Texture)butPict_t2d);
+				GUI.DrawTexture (backBut_rect, butPict_t2d);
+				GUI.DrawTexture (moreBut_rect, butPict_t2d);
 
 				//button style
 				GUI.skin = global.ordbut_skin;
@@ -466,7 +466,7 @@ public class finscreen_scr : MonoBehaviour
 	 	
 		private void drawAddCoins_func ()
 		{
-				GUI.DrawTexture (addCoinsPict_rect, (Texture)coin_t2d);
+				GUI.DrawTexture (addCoinsPict_rect, coin_t2d);
 				GUI.skin = global.nadp1_skin;
 				GUI.contentColor = Color.white;
 				GUI.skin.label.fontSize = (int)global.textSize7_fl;
@@ -477,8 +477,8 @@ public class finscreen_scr : MonoBehaviour
 
 		private void drawChangeLeague_func ()
 		{
-				GUI.DrawTexture (changeLeague_rect, (Texture)newLeague_t2d);
-				GUI.DrawTexture (changeLeagueArrow_rect, (Texture)chleagueArrow_t2d);
+				GUI.DrawTexture (changeLeague_rect, newLeague_t2d);
+				GUI.DrawTexture (changeLeagueArrow_rect, chleagueArrow_t2d);
 		}
 
 		private void whatToDraw_func ()

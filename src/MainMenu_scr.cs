@@ -2051,7 +2051,7 @@ public class MainMenu_scr : MonoBehaviour
 
     void sendMyBug_func()
     {
-        DateTime date1 = (global.getServerTime_func());
+        DateTime date1 = global.getServerTime_func();
         float time = Time.time;
         // if time and prevBugtime is near zero - dont show
         if ((time - prevBugTime_fl) < 180 && prevBugTime_fl != 0)

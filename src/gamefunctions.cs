@@ -129,15 +129,15 @@ public class gamefunctions : MonoBehaviour
 	{
 		// winner 1 or 2 indexes WinLight arrays at 0 or 1; 3 is a draw and shows no highlight.
 		if (whoIsWinner_int != 3 && isShowLight_bl) {
-			GUI.DrawTexture (WinLight_rect [whoIsWinner_int - 1], (Texture)WinLight_t2d [whoIsWinner_int - 1]);
+			GUI.DrawTexture (WinLight_rect [whoIsWinner_int - 1], WinLight_t2d [whoIsWinner_int - 1]);
 		}
 
-		GUI.DrawTexture (myFinAnswPlato_rect, (Texture)myAnswerPlat_t2d);
-		GUI.DrawTexture (opFinAnswPlato_rect, (Texture)opAnswerPlat_t2d);
+		GUI.DrawTexture (myFinAnswPlato_rect, myAnswerPlat_t2d);
+		GUI.DrawTexture (opFinAnswPlato_rect, opAnswerPlat_t2d);
 
 		if (!startMyPlAnim_bl) {
-			GUI.DrawTexture (myFinAnswTimePl_rect, (Texture)answPl_t2d);
-			GUI.DrawTexture (myFinAnswResPl_rect, (Texture)answPl_t2d);
+			GUI.DrawTexture (myFinAnswTimePl_rect, answPl_t2d);
+			GUI.DrawTexture (myFinAnswResPl_rect, answPl_t2d);
 			GUI.skin = ladderGame_scr.nadp4_skin;
 			GUI.skin.label.fontSize = timesTsz_int;
 			GUI.skin.label.alignment = TextAnchor.UpperLeft;
@@ -153,8 +153,8 @@ public class gamefunctions : MonoBehaviour
 		}
 
 		if (!startOpPlAnim_bl) {
-			GUI.DrawTexture (opFinAnswResPl_rect, (Texture)answPl_t2d);
-			GUI.DrawTexture (opFinAnswTimePl_rect, (Texture)answPl_t2d);
+			GUI.DrawTexture (opFinAnswResPl_rect, answPl_t2d);
+			GUI.DrawTexture (opFinAnswTimePl_rect, answPl_t2d);
 			GUI.skin = ladderGame_scr.nadp4_skin;
 			GUI.skin.label.fontSize = timesTsz_int;
 			GUI.skin.label.alignment = TextAnchor.UpperLeft;
@@ -219,7 +219,7 @@ public class gamefunctions : MonoBehaviour
 	private void blinkRAnsw_func ()
 	{
 		if (whoIsWinner_int != 3 && isShowLight_bl) {
-			GUI.DrawTexture (WinLight_rect [whoIsWinner_int - 1], (Texture)WinLight_t2d [whoIsWinner_int - 1]);
+			GUI.DrawTexture (WinLight_rect [whoIsWinner_int - 1], WinLight_t2d [whoIsWinner_int - 1]);
 		}
 
 	}

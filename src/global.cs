@@ -118,31 +118,31 @@ public class @global : Photon.MonoBehaviour {
 	//gui
 	public static int textSize1_int = (int) (Screen.height * 0.0318f);
 	public static int textSize2_int = (int) (Screen.height * 0.027f);
-	public static float textSize3_fl = (float) (Screen.height * 0.0333f);
+	public static float textSize3_fl = Screen.height * 0.0333f;
 	public static int textSize4_int = (int) (Screen.height * 0.0302f);
-	public static float textSize5_fl = (float) (Screen.height * 0.0234f);
+	public static float textSize5_fl = Screen.height * 0.0234f;
 	public static int textSize6_int = (int) (Screen.height * 0.026f);
-	public static float textSize7_fl = (float) (Screen.height * 0.0516f);
-	public static float textSize8_fl = (float) (Screen.height * 0.0443f);
-	public static float textSize9_fl = (float) (Screen.height * 0.0417f);
-	public static float textSize10_fl = (float) (Screen.height * 0.0349f);
-	public static float textSize11_fl = (float) (Screen.height * 0.0182f);
-	public static float textSize12_fl = (float) (Screen.height * 0.039f);
-	public static float textSize13_fl = (float) (Screen.height * 0.025f);
-	public static float textSize14_fl = (float) (Screen.height * 0.0208f);
-	public static float textSize15_fl = (float) (Screen.height * 0.0224f);
-	public static float textSize16_fl = (float) (Screen.height * 0.015f);
-	public static float textSize17_fl = (float) (Screen.height * 0.0234f);
-	public static float textSize18_fl = (float) (Screen.height * 0.0375f);
+	public static float textSize7_fl = Screen.height * 0.0516f;
+	public static float textSize8_fl = Screen.height * 0.0443f;
+	public static float textSize9_fl = Screen.height * 0.0417f;
+	public static float textSize10_fl = Screen.height * 0.0349f;
+	public static float textSize11_fl = Screen.height * 0.0182f;
+	public static float textSize12_fl = Screen.height * 0.039f;
+	public static float textSize13_fl = Screen.height * 0.025f;
+	public static float textSize14_fl = Screen.height * 0.0208f;
+	public static float textSize15_fl = Screen.height * 0.0224f;
+	public static float textSize16_fl = Screen.height * 0.015f;
+	public static float textSize17_fl = Screen.height * 0.0234f;
+	public static float textSize18_fl = Screen.height * 0.0375f;
 	public static int textSize19_int = (int) (Screen.height * 0.03125f);
 	public static int textSize20_int = (int) (Screen.height * 0.0286f);
 	public static int textSize21_int = (int) (Screen.height * 0.027f);
-	public static float textSize22_fl = (float) (Screen.height * 0.0188f);
-	public static float textSize23_fl = (float) (Screen.height * 0.0365f);
-	public static float textSize24_fl = (float) (Screen.height * 0.0813f);
-	public static float textSize25_fl = (float) (Screen.height * 0.0195f);
-	public static float textSize26_fl = (float) (Screen.height * 0.018f);
-	public static float textSize27_fl = (float) (Screen.height * 0.06f);
+	public static float textSize22_fl = Screen.height * 0.0188f;
+	public static float textSize23_fl = Screen.height * 0.0365f;
+	public static float textSize24_fl = Screen.height * 0.0813f;
+	public static float textSize25_fl = Screen.height * 0.0195f;
+	public static float textSize26_fl = Screen.height * 0.018f;
+	public static float textSize27_fl = Screen.height * 0.06f;
 	
 	//*****sounds*******//
 	public static AudioClip clockGoing_AC = (AudioClip) Resources.Load("music/clock");
@@ -497,7 +497,7 @@ public class @global : Photon.MonoBehaviour {
 			if ( i != number )
 				proidTeach_str = proidTeach_str + tempProid_chr[i];
 			else
-				proidTeach_str = proidTeach_str + (1);
+				proidTeach_str = proidTeach_str + 1;
 		}
 		
 		SqlConnection sqlconn = new SqlConnection(usersDBconn_str);
@@ -517,7 +517,7 @@ public class @global : Photon.MonoBehaviour {
 	
 	public static void teachInit_func  ( int roomNumber, int teachNumber ) {
 		bool isShowTeach_bl = true;
-		if ( teachNumber != (-1) ) {
+		if ( teachNumber != -1 ) {
 			if ( proidTeach_str[teachNumber] == '1') {
 				isShowTeach_bl = false;
 			}else{

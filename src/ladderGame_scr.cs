@@ -3495,7 +3495,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     void sendFrozSkills_RPC(bool frozenB_bl)
     {
         skillsIsFrozen_bl = frozenB_bl;
-        hl = hl + skillsIsFrozen_bl.ToString(); ;
+        hl = hl + skillsIsFrozen_bl.ToString();
     }
 
     void checkSkillsAfter_func(int whoIsWinner_int, bool ismyTurn_bl)

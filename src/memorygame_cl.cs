@@ -405,8 +405,8 @@ public class memorygame_cl : Photon.MonoBehaviour {
 		pesh_str = language_scr.gametext_str [82];
 		prepToNextMoveTxt_str = language_scr.gametext_str [146];
 		gameOverTxt_str = language_scr.gametext_str [147];
-		mainNadptSize_int=(int)Math.Floor((double)(Screen.height * 0.0354f));
-		timerTSize_int=(int)Math.Floor((double)(Screen.height * 0.0260f));
+		mainNadptSize_int=(int)Math.Floor(Screen.height * 0.0354f);
+		timerTSize_int=(int)Math.Floor(Screen.height * 0.0260f);
 		//---
 		mainDescRect_rect = global.createRect_func ((float)-0.2484, (float)0.7281, (float)0.4979, (float)0.0417);
 		myDesc_rect = new Rect (-((float)0.4703*Screen.height - Screen.width * 0.5f), 0.849f*Screen.height, (float)0.7193*Screen.height, (float)0.0417*Screen.height);
@@ -461,9 +461,9 @@ public class memorygame_cl : Photon.MonoBehaviour {
                 koefX = 0.1990f;
             }
 
-			mainSticks_rect [i] = global.createRect_func ((float)koefX, (float)0.6958, (float)0.0417, (float)0.0630);
-			mySticks_rect [i] = global.createRect_func ((float)koefX, (float)0.8172, (float)0.0417, (float)0.063);
-			opSticks_rect [i] = global.createRect_func ((float)koefX, (float)0.9052, (float)0.0417, (float)0.0630);
+			mainSticks_rect [i] = global.createRect_func (koefX, (float)0.6958, (float)0.0417, (float)0.0630);
+			mySticks_rect [i] = global.createRect_func (koefX, (float)0.8172, (float)0.0417, (float)0.063);
+			opSticks_rect [i] = global.createRect_func (koefX, (float)0.9052, (float)0.0417, (float)0.0630);
 		}
 		chPeshkText_rect = global.createRect_func ((float)-0.2016, (float)0.4923, (float)0.4026, (float)0.0724);
 		memSvitText_rect = global.createRect_func ((float)-0.2016, (float)0.5089, (float)0.4026, (float)0.1224);
@@ -611,7 +611,7 @@ public class memorygame_cl : Photon.MonoBehaviour {
 
 			if (isButAvil_bl) {
 				GUI.skin=ladderGame_scr.nadp2_skin;
-				GUI.skin.label.fontSize= (int)Math.Floor((double)datagame_cl.answPlTSize_fl);
+				GUI.skin.label.fontSize= (int)Math.Floor(datagame_cl.answPlTSize_fl);
 				GUI.skin.label.alignment=TextAnchor.UpperCenter;
 				GUI.contentColor=datagame_cl.answerColor_clr;
 				GUI.Label (chPeshkText_rect, chPeskTxt_str);

@@ -24,27 +24,27 @@ public class syncme_cl : Photon.MonoBehaviour {
 	public void sync(string typeOfGame_str){
 		if(typeOfGame_str == "reaction"){			
 			photonView.RPC("checkSync_RPC", PhotonTargets.Others, typeOfGame_str);
-			(isMeReactSync_bl) = true;
+			isMeReactSync_bl = true;
 		}
 		
 		if(typeOfGame_str == "memory"){
 			photonView.RPC("checkSync_RPC", PhotonTargets.Others, typeOfGame_str);
-			(isMeSync_bl) = true;                       
+			isMeSync_bl = true;                       
 		}
 
 		if(typeOfGame_str == "var"){
 			photonView.RPC("checkSync_RPC", PhotonTargets.Others, typeOfGame_str);
-			(isMeVarSync_bl) = true;
+			isMeVarSync_bl = true;
 		}
 		
 		if(typeOfGame_str == "date"){
 			photonView.RPC("checkSync_RPC", PhotonTargets.Others, typeOfGame_str);
-			(isMeDateSync_bl) = true;
+			isMeDateSync_bl = true;
 		}
 		
 		if(typeOfGame_str == "qube"){
 			photonView.RPC("checkSync_RPC", PhotonTargets.Others, typeOfGame_str);
-			(isMeQubeSync_bl) = true;
+			isMeQubeSync_bl = true;
 		}
 	}
 }

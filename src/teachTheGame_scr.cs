@@ -686,15 +686,15 @@ public class teachTheGame_scr : MonoBehaviour {
 		GUI.contentColor = Color.white;
 		GUI.skin.label.fontSize = global.textSize2_int;
 		GUI.skin.label.alignment = TextAnchor.UpperCenter;
-		GUI.Label(myHealthText_rect,(System.Math.Round((double)myHealthToShow_fl,0)).ToString());
-		GUI.Label(myAttackText_rect,(System.Math.Round((double)myAttack_fl,0)).ToString());
+		GUI.Label(myHealthText_rect,(System.Math.Round(myHealthToShow_fl,0)).ToString());
+		GUI.Label(myAttackText_rect,(System.Math.Round(myAttack_fl,0)).ToString());
 		GUI.contentColor = Color.black;
 		GUI.Label(myShieldText_rect,myShieldToShow_str);
 		
 		//get op param
 		GUI.contentColor = Color.white;
-		GUI.Label(opHealthText_rect,(System.Math.Round((double)opHealthToShow_fl,0)).ToString());
-		GUI.Label(opAttackText_rect,(System.Math.Round((double)opAttack_fl,0)).ToString());
+		GUI.Label(opHealthText_rect,(System.Math.Round(opHealthToShow_fl,0)).ToString());
+		GUI.Label(opAttackText_rect,(System.Math.Round(opAttack_fl,0)).ToString());
 		GUI.contentColor = Color.black;
 		GUI.Label(opShieldText_rect,opShieldToShow_str);
 		
