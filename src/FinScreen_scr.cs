@@ -384,11 +384,8 @@ public class finscreen_scr : MonoBehaviour
 		
 		// Rounded through decimal so that .5 goes away from zero, e.g. 1516.5 becomes 1517, where
 		// banker's rounding would give 1516.
-		decimal roundxd = System.Math.Round ((decimal)myFinRat_fl, MidpointRounding.AwayFromZero);
-		decimal roundyd = System.Math.Round ((decimal)opFinRat_fl, MidpointRounding.AwayFromZero);
-	
-		myRoundRatio_dc = roundxd;
-		opRoundRatio_dc = roundyd;
+		myRoundRatio_dc = System.Math.Round ((decimal)myFinRat_fl, MidpointRounding.AwayFromZero);
+		opRoundRatio_dc = System.Math.Round ((decimal)opFinRat_fl, MidpointRounding.AwayFromZero);
 	}
 
 		/// <summary>

@@ -1585,8 +1585,7 @@ public class MainMenu_scr : MonoBehaviour
 
         for (int i = 0; i < extWepCount; i++)
         {
-            int index = (int)myTable.Rows[i]["wepindex"];
-            wepIndexes_int[3 + i] = index;
+            wepIndexes_int[3 + i] = (int)myTable.Rows[i]["wepindex"];
             gamesToBroke_int[3 + i] = (int)myTable.Rows[i]["gamestobroke"];
             attBon += (int)myTable.Rows[i]["incrattack"];
             shieBon += (int)myTable.Rows[i]["incrshield"];

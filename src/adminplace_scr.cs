@@ -391,9 +391,7 @@ public class adminplace_scr : MonoBehaviour
         string pictpath = @global.getSkillPictPath(myClass);
        
 
-         Texture2D mytext //skilltype
-          = Resources.Load<Texture2D>(pictpath + "/" + index.ToString());
-         return mytext;
+         return Resources.Load<Texture2D>(pictpath + "/" + index.ToString());
         
     }
 }

@@ -566,8 +566,7 @@ public class @global : Photon.MonoBehaviour {
 	
 	//////////////Bot's function!!!
 	public static double hebTan_func( double init ){
-		double kinit = (Math.Exp(init) - Math.Exp(-init))/(Math.Exp(init) + Math.Exp(-init) );
-		return kinit;
+		return (Math.Exp(init) - Math.Exp(-init))/(Math.Exp(init) + Math.Exp(-init) );
 	}
 	
 	public static double botThinkTime_func( double maxThinkTime_dl, int botlevel, double minReactionTime_dl ) {

@@ -257,8 +257,7 @@ public class memorygame_cl : Photon.MonoBehaviour {
 				float time=Time.time;
 				// The int cast truncates toward zero. For example, 3 - 1.4 = 1.6 shows as 1, and
 				// the display only reaches 0 during the last second.
-				int numb=(int)(timeToRememberSticks_fl-(time-stTimeToSh_fl));
-				ladderGame_scr.timeToShow_int=numb;
+				ladderGame_scr.timeToShow_int=(int)(timeToRememberSticks_fl-(time-stTimeToSh_fl));
 				// When the memorise window ends, the row is hidden and the first stick's answer
 				// phase starts. curNumberOfStick_int is reset from stickNumber_int to 0 here.
 				if(timeToRememberSticks_fl-(time-stTimeToSh_fl)<=0){

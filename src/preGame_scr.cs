@@ -300,8 +300,7 @@ public class preGame_scr : MonoBehaviour
 		
 		for (int i = 0; i < amountRows_int; i ++)
 		{
-			int indexTmp_int = (int) warUp__dt.Rows[i]["wepindex"];
-			warInUse_int[3+i] = indexTmp_int;
+			warInUse_int[3+i] = (int) warUp__dt.Rows[i]["wepindex"];
 		}
 		
 		
