@@ -402,7 +402,7 @@ public class datagame_cl : Photon.MonoBehaviour
         randQuestNumb_func();
         if (!getEngData_func(questNumb_int))
         {
-            return; // a question that could not be read is not sent, nor the previous one again
+            return; // a question that could not be read is not sent
         }
         photonView.RPC("sendDataQuestion_RPC", PhotonTargets.All, engId_int,rightAnswer_int,theQuestion_str);       
     }

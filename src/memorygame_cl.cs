@@ -536,7 +536,7 @@ public class memorygame_cl : Photon.MonoBehaviour {
 		}
 		
 		for (int i=0; i<stickNumber_int; i++) {
-			type_int[i]=random.Next(0,2);
+			type_int[i]=random.Next(0,typeOfSticks_int);
 			// If three sticks in a row come out the same colour, one of the last three (chosen by
 			// an offset of 0 to 2) is flipped to break the run.
 			if(i>1){

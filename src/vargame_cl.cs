@@ -258,7 +258,7 @@ public class vargame_cl : Photon.MonoBehaviour {
         getQuestCount_func(); // найти, сколько вопрос в бд
         randQuestNumb_func(); // рандомить порядковый номер вопроса
         if (!getEngData_func(questNumb_int)) { // находим вопрос с указнным порядковым номером = questNumb_int
-            return; // a question that could not be read is not sent, nor the previous one again
+            return; // a question that could not be read is not sent
         }
         // rightanswer from the database is 1-based, so it is mapped through the shuffle with
         // rightAnswer_int - 1.
