@@ -260,7 +260,7 @@ public class MainMenu_scr : MonoBehaviour
     #endregion
 
     #region my manual balance
-    @global.unitParam_struct myStWarParam_up;
+    global.unitParam_struct myStWarParam_up;
 
     public static int[] wepIndexes_int; // wep id
     public static int[] gamesToBroke_int; // games to broke

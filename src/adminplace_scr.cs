@@ -82,7 +82,7 @@ public class adminplace_scr : MonoBehaviour
         {
             // Stat-type buttons sit in one row, 0.075 apart and 0.07 wide, which leaves a 0.005
             // gap. For example, button 2 starts at 0.14 + 2 * 0.075 = 0.29.
-            statVar_rect[i] = @global.createRectLeft_func(0.14f + i * 0.075f, 0.08f, 0.07f, 0.07f);
+            statVar_rect[i] = global.createRectLeft_func(0.14f + i * 0.075f, 0.08f, 0.07f, 0.07f);
         }
 
         // The textures are indexed by stat type: 0 is class overall, 1 is the per-class list and 2
@@ -98,15 +98,15 @@ public class adminplace_scr : MonoBehaviour
         wariorsBlock_t2d[1] = Resources.Load<Texture2D>("pictures/menues/shop/categ/knightport");
         wariorsBlock_t2d[2] = Resources.Load<Texture2D>("pictures/menues/shop/categ/wizport");
 
-        mainText_rect = @global.createRect_func(-0.2815f, 0.01f, 0.5625f, 0.1f);
-        statTypeTxt_rect = @global.createRectLeft_func(0.01f, 0.095f, 0.2f, 0.1f);
+        mainText_rect = global.createRect_func(-0.2815f, 0.01f, 0.5625f, 0.1f);
+        statTypeTxt_rect = global.createRectLeft_func(0.01f, 0.095f, 0.2f, 0.1f);
 
-        strYUp_rect = @global.createRectLeft_func(0.015f, 0.21f, 0.06f, 0.04f);
-        strYDown_rect = @global.createRectLeft_func(0.015f, 0.96f, 0.06f, 0.04f);
+        strYUp_rect = global.createRectLeft_func(0.015f, 0.21f, 0.06f, 0.04f);
+        strYDown_rect = global.createRectLeft_func(0.015f, 0.96f, 0.06f, 0.04f);
 
         // Screen.width - 100 and 1920 are both ints, so this is integer division. At any width
         // under 2020 the result is 0, and the button lands at the left edge.
-        closeAdmin_rect = @global.createRectLeft_func((Screen.width - 100) / 1920, 0.0f, 0.052f, 0.052f);
+        closeAdmin_rect = global.createRectLeft_func((Screen.width - 100) / 1920, 0.0f, 0.052f, 0.052f);
 
         strYUp_t2d = Resources.Load<Texture2D>("pictures/menues/shop/strelkaup");
         strYDown_t2d = Resources.Load<Texture2D>("pictures/menues/shop/strelkadown");
@@ -121,13 +121,13 @@ public class adminplace_scr : MonoBehaviour
             new compIm() { type1 = 1, type2 = 2, gameCount_int = 100000 }.statCollect_func();
         }
 
-        GUI.skin = @global.nadp3_skin;
+        GUI.skin = global.nadp3_skin;
         GUI.contentColor = Color.black;
 
-        GUI.skin.label.fontSize = (int)@global.textSize7_fl;
+        GUI.skin.label.fontSize = (int)global.textSize7_fl;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(mainText_rect, "Admin place");
-        GUI.skin.label.fontSize = @global.textSize6_int;
+        GUI.skin.label.fontSize = global.textSize6_int;
         GUI.skin.label.alignment = TextAnchor.UpperLeft;
         GUI.Label(statTypeTxt_rect, "Stat Type - ");
 
@@ -135,7 +135,7 @@ public class adminplace_scr : MonoBehaviour
         for (int a = 0; a < statVarCount_int; a++)
         {
             GUI.DrawTexture(statVar_rect[a], statVar_t2d[a]);
-            GUI.skin = @global.ordbut_skin;
+            GUI.skin = global.ordbut_skin;
             GUI.contentColor = Color.white;
 
             // The invisible button is drawn over the texture, so the picture shows and the click
@@ -166,19 +166,19 @@ public class adminplace_scr : MonoBehaviour
                 // never fills stay null, and null passes this check.
                 if (statTexts_str[a, d] != string.Empty)
                 {
-                    GUI.skin = @global.nadp3_skin;
+                    GUI.skin = global.nadp3_skin;
                     GUI.contentColor = Color.white;
 
                     // Type 1 draws its label inside this branch and again below, so its row text
                     // is drawn twice.
                     if (statType_int == 0 || statType_int == 2)
                     {
-                        GUI.skin.label.fontSize = (int)@global.textSize14_fl;
+                        GUI.skin.label.fontSize = (int)global.textSize14_fl;
                         GUI.skin.label.alignment = TextAnchor.MiddleCenter;
                     }
                     else if (statType_int == 1)
                     {
-                        GUI.skin.label.fontSize = @global.textSize6_int;
+                        GUI.skin.label.fontSize = global.textSize6_int;
                         GUI.skin.label.alignment = TextAnchor.MiddleLeft;
                         GUI.Label(statTable_rect[a, d], statTexts_str[a, d]);
                     }
@@ -188,7 +188,7 @@ public class adminplace_scr : MonoBehaviour
             }
         }
 
-        GUI.skin = @global.ordbut_skin;
+        GUI.skin = global.ordbut_skin;
         GUI.contentColor = Color.white;
         // The down arrow shows only while rows remain past the visible window. shiftYTable_int is
         // how many rows the window can still scroll.
@@ -364,7 +364,7 @@ public class adminplace_scr : MonoBehaviour
                 for (int a = 0; a < sizey; a++)
                 {
                     statTexts_str[i, a] = string.Empty;
-                    statTable_rect[i, a] = @global.createRectLeft_func(0.01f + i * 0.075f, 0.2f + a * 0.075f, 0.07f, 0.07f);
+                    statTable_rect[i, a] = global.createRectLeft_func(0.01f + i * 0.075f, 0.2f + a * 0.075f, 0.07f, 0.07f);
                 }
             }
         }
@@ -378,7 +378,7 @@ public class adminplace_scr : MonoBehaviour
                 for (int a = 0; a < sizey; a++)
                 {
                     statTexts_str[i, a] = string.Empty;
-                    statTable_rect[i, a] = @global.createRectLeft_func(0.01f + (i * 0.08f), 0.2f + a * 0.075f, 0.07f + i * 0.4f, 0.07f);
+                    statTable_rect[i, a] = global.createRectLeft_func(0.01f + (i * 0.08f), 0.2f + a * 0.075f, 0.07f + i * 0.4f, 0.07f);
                 }
             }
         }
@@ -388,7 +388,7 @@ public class adminplace_scr : MonoBehaviour
         // The class number is taken from the first decimal digit of the skill index. A skill index
         // such as 2xx therefore belongs to class 2, and so does its picture folder.
         int myClass = Convert.ToInt16(index.ToString().Substring(0, 1));
-        string pictpath = @global.getSkillPictPath(myClass);
+        string pictpath = global.getSkillPictPath(myClass);
        
 
          return Resources.Load<Texture2D>(pictpath + "/" + index.ToString());

@@ -8,8 +8,8 @@ public class compIm
 	public int gameCount_int;
 	public int type1Won_int;
 	public int type2Won_int;
-	@global.unitParam_struct p1Param;
-	@global.unitParam_struct p2Param;
+	global.unitParam_struct p1Param;
+	global.unitParam_struct p2Param;
 	int[] p1SkIndexes_int;
 	int[] p2SkIndexes_int;
 	skills[] pl1Skills;
@@ -89,9 +89,9 @@ public class compIm
 
 	void startPar_func ()
 	{
-		whoFirst_int = @global.getRandomNumber_func (0, 1);
-		p1Param = @global.getStartParam (type1);
-		p2Param = @global.getStartParam (type2);
+		whoFirst_int = global.getRandomNumber_func (0, 1);
+		p1Param = global.getStartParam (type1);
+		p2Param = global.getStartParam (type2);
 		theGame = new game_cl (p1Param, p2Param, type1, type2);
 	}
 }

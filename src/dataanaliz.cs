@@ -51,7 +51,7 @@ public class dataanaliz
         
         // A new connection is opened and closed around each command. If the query throws, Close is
         // skipped.
-        SqlConnection mysqlcon = new SqlConnection(@global.usersDBconn_str);
+        SqlConnection mysqlcon = new SqlConnection(global.usersDBconn_str);
 
         if (writetype == 0)
         {
@@ -116,7 +116,7 @@ public class dataanaliz
     //Скрипт на запись скилла игрока
     public void writeSkillWork_func(int skillIndex, int warSkilled,bool iswinner)
     {
-        SqlConnection mysqlcon = new SqlConnection(@global.usersDBconn_str);
+        SqlConnection mysqlcon = new SqlConnection(global.usersDBconn_str);
         int add = 0;
         if (iswinner)
         { add = 1; }
@@ -148,18 +148,18 @@ public class dataanaliz
     /// </summary>
     public void readWatToWarStat_func()
     {
-        stats = new decimal[(@global.numberOfWarriors_int + 1), (@global.numberOfWarriors_int + 1)];
-        gamecountStats_int = new int[(@global.numberOfWarriors_int + 1), (@global.numberOfWarriors_int + 1)];
+        stats = new decimal[(global.numberOfWarriors_int + 1), (global.numberOfWarriors_int + 1)];
+        gamecountStats_int = new int[(global.numberOfWarriors_int + 1), (global.numberOfWarriors_int + 1)];
 
-        SqlConnection mysqlcon = new SqlConnection(@global.usersDBconn_str);
+        SqlConnection mysqlcon = new SqlConnection(global.usersDBconn_str);
 
-        for (int i = 0; i < @global.numberOfWarriors_int; i++)
+        for (int i = 0; i < global.numberOfWarriors_int; i++)
         {
-            for (int a = 0; a < @global.numberOfWarriors_int; a++)
+            for (int a = 0; a < global.numberOfWarriors_int; a++)
             {
                 // Only pairs with i+1 < a+2 are read, which is the upper triangle. For N = 3 that
                 // gives (1,2), (1,3) and (2,3).
-                if ((a + 2) > @global.numberOfWarriors_int || (i + 1) >= @global.numberOfWarriors_int || (i + 1) >= (a + 2)) { continue; }
+                if ((a + 2) > global.numberOfWarriors_int || (i + 1) >= global.numberOfWarriors_int || (i + 1) >= (a + 2)) { continue; }
                 
                 SqlCommand cmd1 = new SqlCommand("SELECT gamecount, gamewinner FROM stat_table WHERE type = 1 AND type1class = @t1 AND type2class = @t2", mysqlcon);
                 cmd1.Parameters.Add(new SqlParameter("@t1", SqlDbType.Int));
@@ -201,17 +201,17 @@ public class dataanaliz
 
     public void readWarStat_func()
     {
-        warStats_str = new string[@global.numberOfWarriors_int];
+        warStats_str = new string[global.numberOfWarriors_int];
 
-        string[] wargc = new string[@global.numberOfWarriors_int];
-        string[] warcsr = new string[@global.numberOfWarriors_int];
-        float[] wargca = new float[@global.numberOfWarriors_int];
+        string[] wargc = new string[global.numberOfWarriors_int];
+        string[] warcsr = new string[global.numberOfWarriors_int];
+        float[] wargca = new float[global.numberOfWarriors_int];
 
         int gcgen = 0;
 
-        SqlConnection mysqlcon = new SqlConnection(@global.usersDBconn_str);
+        SqlConnection mysqlcon = new SqlConnection(global.usersDBconn_str);
 
-        for (int i = 0; i < @global.numberOfWarriors_int; i++)
+        for (int i = 0; i < global.numberOfWarriors_int; i++)
         {
             SqlCommand cmd1 = new SqlCommand("SELECT gamecount, gamewinner FROM stat_table WHERE type = 0 AND class = @cl", mysqlcon);
             cmd1.Parameters.Add(new SqlParameter("@cl", SqlDbType.VarChar));
@@ -247,7 +247,7 @@ public class dataanaliz
             mysqlcon.Close();
         }
 
-        for (int i = 0; i < @global.numberOfWarriors_int; i++)
+        for (int i = 0; i < global.numberOfWarriors_int; i++)
         {
             decimal statg = 0;
             // If no class has games, the share stays 0 rather than dividing by zero.
@@ -259,7 +259,7 @@ public class dataanaliz
     }
     public void readSkillStat_func()
     {
-      SqlConnection mysqlcon = new SqlConnection(@global.usersDBconn_str);
+      SqlConnection mysqlcon = new SqlConnection(global.usersDBconn_str);
 
       SqlCommand cmd1 = new SqlCommand("SELECT gamecount, gamewinner, skillindex, class FROM stat_table WHERE type = 2", mysqlcon);
 
@@ -273,7 +273,7 @@ public class dataanaliz
       int myrowscount = myTable_dt.Rows.Count;
       // The second dimension is the row count, which is an upper bound on distinct skills. The
       // extra slack is dropped later.
-      allSkStat_ss = new skillStat[(@global.numberOfWarriors_int + 1), myrowscount];
+      allSkStat_ss = new skillStat[(global.numberOfWarriors_int + 1), myrowscount];
 
       totSkillCount_int = new int[myrowscount];
 
@@ -323,9 +323,9 @@ public class dataanaliz
       // Trims the per-skill totals down to the number of distinct skills found.
       Array.Resize(ref totSkillCount_int, indexes.Count);
 
-      finSkStat_ss = new skillStat[(@global.numberOfWarriors_int + 1), indexes.Count];
+      finSkStat_ss = new skillStat[(global.numberOfWarriors_int + 1), indexes.Count];
 
-      for (int i = 0; i < @global.numberOfWarriors_int; i++)
+      for (int i = 0; i < global.numberOfWarriors_int; i++)
       {
           for (int a = 0; a < indexes.Count; a++)
           {

@@ -160,7 +160,7 @@ public class datagame_cl : Photon.MonoBehaviour
                                 
                 
                 
-					if(@global.soundClockTurnOn_bl==false && @global.isSoundOff_bl==false){ladderGame_scr.clock_as.Play();@global.soundClockTurnOn_bl=true;}
+					if(global.soundClockTurnOn_bl==false && global.isSoundOff_bl==false){ladderGame_scr.clock_as.Play();global.soundClockTurnOn_bl=true;}
                 curTime_fl = Time.time; // текущее время
                 // The countdown is the base think time plus the bonus seconds, minus the time
                 // since the question started. The cast to int truncates toward zero.
@@ -225,21 +225,21 @@ public class datagame_cl : Photon.MonoBehaviour
 		float halfOfScreen_fl=Screen.width/2;
 		
 		// кнопка ок!
-		okButRect_rect=@global.createRect_func(0.156f/2,0.719f,0.143f,0.069f);
+		okButRect_rect=global.createRect_func(0.156f/2,0.719f,0.143f,0.069f);
 		// поле ответов
-		answPlace_rect=@global.createRect_func(-0.224f,0.719f,0.286f,0.069f);
+		answPlace_rect=global.createRect_func(-0.224f,0.719f,0.286f,0.069f);
 		// картинка удалить
-		delPict_rect=@global.createRect_func(0.105f,0.836f,0.0896f,0.0313f);
+		delPict_rect=global.createRect_func(0.105f,0.836f,0.0896f,0.0313f);
 		// поле ответа внутри
-		answPlaceInp_Rect=@global.createRect_func(-0.140f,0.733f,0.185f,0.0448f);
+		answPlaceInp_Rect=global.createRect_func(-0.140f,0.733f,0.185f,0.0448f);
 		
 		
 		// поле правильного ответа
-		rightAnswField_rect=@global.createRect_func(-0.167f,0.69f,0.3354f,0.103f);
+		rightAnswField_rect=global.createRect_func(-0.167f,0.69f,0.3354f,0.103f);
 		// поле текста правильного ответа
-		rAnswTextPl_Rect=@global.createRect_func(-0.158f,0.705f,0.316f,0.035f);
+		rAnswTextPl_Rect=global.createRect_func(-0.158f,0.705f,0.316f,0.035f);
 		// поле цифр правильного ответа
-		rAnswNumbTex_Rect=@global.createRect_func(-0.158f,0.740f,0.316f,0.035f);
+		rAnswNumbTex_Rect=global.createRect_func(-0.158f,0.740f,0.316f,0.035f);
 		
 		
 		// поля ответов боковые
@@ -289,10 +289,10 @@ public class datagame_cl : Photon.MonoBehaviour
         {
 			 // если рисуем кнопку с удалением - 1_й клак.
 			 if(i==4){
-				  clavDig_rect[i]=@global.createRect_func(0.079f,0.818f,0.143f,0.068f);
+				  clavDig_rect[i]=global.createRect_func(0.079f,0.818f,0.143f,0.068f);
 				  shagY_int=1;shagX_int=-1;
 			 }else{
-				  clavDig_rect[i]=@global.createRect_func(-0.224f+0.076f*shagX_int,0.818f+0.076f*shagY_int,0.068f,0.068f);
+				  clavDig_rect[i]=global.createRect_func(-0.224f+0.076f*shagX_int,0.818f+0.076f*shagY_int,0.068f,0.068f);
 			 }
 			 shagX_int++; 
         }			
@@ -318,12 +318,12 @@ public class datagame_cl : Photon.MonoBehaviour
 			// plus 2.2 times the bot level. A stronger bot therefore lands closer. For right=1000,
 			// a draw of 600 and level 1, the error is 400/6.2, about 64.5.
 			errorWideBot_fl = 
-			(rightAnswer_int-@global.random2.Next(1,rightAnswer_int))/(rightAnswer_int.ToString().Length + 2.2f*ladderGame_scr.botlevel_int);
+			(rightAnswer_int-global.random2.Next(1,rightAnswer_int))/(rightAnswer_int.ToString().Length + 2.2f*ladderGame_scr.botlevel_int);
 		}else{
 			errorWideBot_fl=0f;
 		}
 		
-		int shag_int=@global.random2.Next(0,2);
+		int shag_int=global.random2.Next(0,2);
 		// Four-digit answers are never overshot, so the bot only goes below them. The result is
 		// truncated to an int.
 		if(shag_int==0 && rightAnswer_int.ToString().Length!=4){
@@ -332,7 +332,7 @@ public class datagame_cl : Photon.MonoBehaviour
 			botAnsw_fl=(int)(rightAnswer_int-errorWideBot_fl);
 		}
 		// The bot's delay is also used as its reported answer time in the tie-break.
-		botRes_fl=(float)@global.botThinkTime_func(@global.datGameTimeToThink_fl,ladderGame_scr.botlevel_int,2);
+		botRes_fl=(float)global.botThinkTime_func(global.datGameTimeToThink_fl,ladderGame_scr.botlevel_int,2);
 		
 		StartCoroutine(botDelay_ie(botRes_fl));
 	}
@@ -350,7 +350,7 @@ public class datagame_cl : Photon.MonoBehaviour
     {
 		// The think time is the shared base multiplied by the ladder's divider, and the bonus
 		// seconds are added on top elsewhere.
-		timeToThink_fl=@global.datGameTimeToThink_fl*ladderGame_scr.timeDevider_fl;
+		timeToThink_fl=global.datGameTimeToThink_fl*ladderGame_scr.timeDevider_fl;
 		isShowRightAnswer_bl = false;
         isGameGoing_bl = true;
 		firstCharOpenBoost_bl=false; // открытие первого же символа
@@ -372,7 +372,7 @@ public class datagame_cl : Photon.MonoBehaviour
 		isShowLight_bl=false;
 		blinkNumber_int=3;
 		botiswork_bl=false;
-		@global.soundClockTurnOn_bl=false;
+		global.soundClockTurnOn_bl=false;
 		
 		// вызвать синхронизацию на вопрос
 		syncme_cl synchme_cs=gameObject.AddComponent<syncme_cl>();
@@ -409,7 +409,7 @@ public class datagame_cl : Photon.MonoBehaviour
     void getQuestCount_func()
     {
         // сколько всего вопросов в БД
-        SqlConnection dbConnection = new SqlConnection(@global.questDBconn_str);
+        SqlConnection dbConnection = new SqlConnection(global.questDBconn_str);
         SqlCommand dbcmd = new SqlCommand("SELECT COUNT(id) FROM quest2_eng", dbConnection);
         try
         {
@@ -433,7 +433,7 @@ public class datagame_cl : Photon.MonoBehaviour
     }
     bool getEngData_func(int number_int)
     {
-        SqlConnection dbConnection = new SqlConnection(@global.questDBconn_str);
+        SqlConnection dbConnection = new SqlConnection(global.questDBconn_str);
         // The question is picked by its row position ordered by id, not by the id itself, so gaps
         // in the ids do not matter.
         SqlCommand dbcmd = new SqlCommand("SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY id ASC) "+

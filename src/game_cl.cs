@@ -3,8 +3,8 @@ using UnityEngine;
 
 public class game_cl
 {
-    public @global.unitParam_struct myParam;
-    public @global.unitParam_struct opParam;
+    public global.unitParam_struct myParam;
+    public global.unitParam_struct opParam;
 
     int myPersType_int;
     int opPersType_int;
@@ -15,7 +15,7 @@ public class game_cl
     float myAttackForce_fl;
     float opAttackForce_fl;
 
-    public game_cl(@global.unitParam_struct myParam, @global.unitParam_struct opParam, int myCl_int, int opCl_int)
+    public game_cl(global.unitParam_struct myParam, global.unitParam_struct opParam, int myCl_int, int opCl_int)
     {
         this.myParam = myParam;
         this.opParam = opParam;
@@ -102,7 +102,7 @@ public class game_cl
     {
         // The roll is drawn before resolving the round. It is 0 or 1, which gives class 2 a 50%
         // chance of an extra strike back.
-        int rand1_int = @global.random2.Next(0, 2);
+        int rand1_int = global.random2.Next(0, 2);
 
         calcRaudUron_func();
 

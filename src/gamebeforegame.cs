@@ -73,19 +73,19 @@ public class gamebeforegame : MonoBehaviour {
         right_str = language_scr.additionalTxt2_str[3];
         notright_str = language_scr.additionalTxt2_str[4];
 
-        mainGameFon_rect = @global.createRect_func(-0.238f, 0.266f, 0.481f, 0.359f);
-        mainText_rect = @global.createRectLeft_func(0.019f,0.018f,0.444f,0.087f);
-        equetionStr_rect = @global.createRectLeft_func(0.019f,0.110f,0.444f,0.045f);
-        nowCountTxt_rect = @global.createRectLeft_func(0.194f,0.210f,0.082f,0.040f);
-        recordCountTxt_rect = @global.createRectLeft_func(0.019f,0.307f,0.444f,0.087f);
+        mainGameFon_rect = global.createRect_func(-0.238f, 0.266f, 0.481f, 0.359f);
+        mainText_rect = global.createRectLeft_func(0.019f,0.018f,0.444f,0.087f);
+        equetionStr_rect = global.createRectLeft_func(0.019f,0.110f,0.444f,0.045f);
+        nowCountTxt_rect = global.createRectLeft_func(0.194f,0.210f,0.082f,0.040f);
+        recordCountTxt_rect = global.createRectLeft_func(0.019f,0.307f,0.444f,0.087f);
 
         for (int i = 0; i < 2;i++)
         {
-            answBut_rect[i] = @global.createRectLeft_func(0.036f,0.17f+(0.078f*i),0.184f,0.047f);
-            answBut_rect[i + 2] = @global.createRectLeft_func(0.258f, 0.17f + (0.078f * i), 0.184f, 0.047f);
+            answBut_rect[i] = global.createRectLeft_func(0.036f,0.17f+(0.078f*i),0.184f,0.047f);
+            answBut_rect[i + 2] = global.createRectLeft_func(0.258f, 0.17f + (0.078f * i), 0.184f, 0.047f);
 
-            answSvechBut_rect[i] = @global.createRectLeft_func(0.030f,0.164f + (0.078f * i),0.196f,0.0600f);
-            answSvechBut_rect[i+2] = @global.createRectLeft_func(0.252f,0.164f + (0.078f * i),0.196f,0.0600f);
+            answSvechBut_rect[i] = global.createRectLeft_func(0.030f,0.164f + (0.078f * i),0.196f,0.0600f);
+            answSvechBut_rect[i+2] = global.createRectLeft_func(0.252f,0.164f + (0.078f * i),0.196f,0.0600f);
         }
         
         mainGameFon_t2d = Resources.Load("pictures/mgames/gamebefgame/fon") as Texture2D;
@@ -125,7 +125,7 @@ public class gamebeforegame : MonoBehaviour {
             }
             GUI.DrawTexture(answBut_rect[i],but_t2d);
             
-            GUI.skin = @global.ordbut_skin;
+            GUI.skin = global.ordbut_skin;
             GUI.color = Color.white;
             if (GUI.Button(answBut_rect[i], GUIContent.none))
             {
@@ -151,9 +151,9 @@ public class gamebeforegame : MonoBehaviour {
             }
         }
         #region text
-        GUI.skin = @global.nadp4_skin;
-        GUI.contentColor = @global.color26_clr;
-        GUI.skin.label.fontSize = (int)@global.textSize10_fl;
+        GUI.skin = global.nadp4_skin;
+        GUI.contentColor = global.color26_clr;
+        GUI.skin.label.fontSize = (int)global.textSize10_fl;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(mainText_rect, mainText_str);
         GUI.Label(nowCountTxt_rect,curRightAnsw_int.ToString());
@@ -170,14 +170,14 @@ public class gamebeforegame : MonoBehaviour {
         {
             if (vydelNumb_int == rightAnsw)
             {
-                GUI.contentColor = @global.color18_clr;
-                GUI.skin.label.fontSize = (int)@global.textSize10_fl;
+                GUI.contentColor = global.color18_clr;
+                GUI.skin.label.fontSize = (int)global.textSize10_fl;
                 GUI.Label(equetionStr_rect,right_str);
             }
             else
             {
-                GUI.contentColor = @global.color19_clr;
-                GUI.skin.label.fontSize = (int)@global.textSize10_fl;
+                GUI.contentColor = global.color19_clr;
+                GUI.skin.label.fontSize = (int)global.textSize10_fl;
                 GUI.Label(equetionStr_rect, notright_str);
             }
             
@@ -185,7 +185,7 @@ public class gamebeforegame : MonoBehaviour {
         for (int r = 0; r < 4;r++ )
         {
             GUI.contentColor = Color.white;
-            GUI.skin.label.fontSize = (int)@global.textSize10_fl;
+            GUI.skin.label.fontSize = (int)global.textSize10_fl;
             GUI.skin.label.alignment = TextAnchor.MiddleCenter;
             GUI.Label(answBut_rect[r],vartv_int[r].ToString());
         }
@@ -198,7 +198,7 @@ public class gamebeforegame : MonoBehaviour {
     }//drawTheGame_func
     public void startMe_func()
     {
-        @global.isGamePreGameIsGoing_bl = true;
+        global.isGamePreGameIsGoing_bl = true;
         readRecord_func();
         // writeindb is set only when the streak passes the stored record, so a session without a
         // new record never writes to the database.
@@ -210,7 +210,7 @@ public class gamebeforegame : MonoBehaviour {
     }//startMe_func
     public void finishME_func()
     {
-        @global.isGamePreGameIsGoing_bl = false;
+        global.isGamePreGameIsGoing_bl = false;
         if (nextQuestDelay_IE != null)
         {
             StopCoroutine(nextQuestDelay_IE); // no next question after the session ends
@@ -255,7 +255,7 @@ public class gamebeforegame : MonoBehaviour {
         int maxCountOFNumsInEqu = 5;
         
         // Random.Next has an exclusive upper bound, so the expression has 2 to 4 numbers.
-        int countofnumbers = @global.random2.Next(2,maxCountOFNumsInEqu);
+        int countofnumbers = global.random2.Next(2,maxCountOFNumsInEqu);
         nums = new int[countofnumbers];
         signs = new string[countofnumbers-1];
         skob = new int[countofnumbers-1];
@@ -268,7 +268,7 @@ public class gamebeforegame : MonoBehaviour {
         for (int i = 0; i < countofnumbers; i++)
         {
             // Level 1 gives Next(1, 4), so operands fall in 1..3.
-            nums[i] = @global.random2.Next(1, level*4);
+            nums[i] = global.random2.Next(1, level*4);
             if (i == 0)
             {
                 result = nums[i];
@@ -293,12 +293,12 @@ public class gamebeforegame : MonoBehaviour {
                 {
                     // For *, the operand is redrawn from the smaller range 1..level-1 before
                     // multiplying. At level 1 this is Next(1, 1), which returns 1.
-                    nums[i] = @global.random2.Next(1,level); 
+                    nums[i] = global.random2.Next(1,level); 
                     if (i == 1)
                     {
                         // For a leading *, the first number is redrawn too, so the shown pair
                         // matches the product.
-                        nums[i-1] = @global.random2.Next(1,level);
+                        nums[i-1] = global.random2.Next(1,level);
                         result = nums[i-1] * nums[i];
                     }
                     else
@@ -346,11 +346,11 @@ public class gamebeforegame : MonoBehaviour {
         // Font size shrinks for long strings. For example, length 32 gives textSize10 / 1.3.
         if (equetion.Length > 23)
         {
-            primerTextSize_fl = @global.textSize10_fl / (1 + ((equetion.Length-22)*0.03f));
+            primerTextSize_fl = global.textSize10_fl / (1 + ((equetion.Length-22)*0.03f));
         }
         else
         {
-            primerTextSize_fl = @global.textSize10_fl;
+            primerTextSize_fl = global.textSize10_fl;
         }
 
         // Distractors come from result ± (10 + result/2). For a negative result max < min, and the
@@ -363,22 +363,22 @@ public class gamebeforegame : MonoBehaviour {
         {
             if (min > max)
             {
-                vartv_int[rnummb_int[i]] = @global.random2.Next(max,min);
+                vartv_int[rnummb_int[i]] = global.random2.Next(max,min);
             }
             else
             {
-                vartv_int[rnummb_int[i]] = @global.random2.Next(min,max);
+                vartv_int[rnummb_int[i]] = global.random2.Next(min,max);
             }
             // A distractor equal to the answer is pushed off it. Distractors may still repeat each
             // other.
             if (vartv_int[rnummb_int[i]] == result)
             {
-                vartv_int[rnummb_int[i]] += @global.random2.Next(1, Mathf.Max(2, Mathf.Abs(max)));
+                vartv_int[rnummb_int[i]] += global.random2.Next(1, Mathf.Max(2, Mathf.Abs(max)));
             }
         }
         // The correct slot is drawn again here and overwrites one distractor, so rnummb_int only
         // spreads the distractors.
-        rightAnsw = @global.random2.Next(0, 4);
+        rightAnsw = global.random2.Next(0, 4);
         vartv_int[rightAnsw] = result;
         return equetion;
     }//generateEqu_func
@@ -386,8 +386,8 @@ public class gamebeforegame : MonoBehaviour {
     string getNextSgn_func(int level)
     {
         string mathSgn = string.Empty;
-        float chance = @global.random2.Next(0, 100);
-        float direct = @global.random2.Next(0, 2);
+        float chance = global.random2.Next(0, 100);
+        float direct = global.random2.Next(0, 2);
         if (chance < 60)
         {
             if (direct == 0)
@@ -415,11 +415,11 @@ public class gamebeforegame : MonoBehaviour {
         int rn;
         if (diap2 > diap1)
         {
-            rn = @global.random2.Next(diap1, diap2);
+            rn = global.random2.Next(diap1, diap2);
         }
         else
         {
-            rn = @global.random2.Next(diap2, diap1);
+            rn = global.random2.Next(diap2, diap1);
         }
         if (rn == result)
         {
@@ -445,7 +445,7 @@ public class gamebeforegame : MonoBehaviour {
         {
             // Builds an order of slot indices: a pick already used is replaced by a fallback
             // counting down from 3.
-            int k = @global.random2.Next(0, 4 - i);
+            int k = global.random2.Next(0, 4 - i);
             for (int j = 0; j < i; j++)
             {
                 for (int j1 = i - 1; j1 >= 0; j1--)
@@ -462,9 +462,9 @@ public class gamebeforegame : MonoBehaviour {
     }//randomQuestOrder_func
     void readRecord_func()
     {
-        SqlConnection SQLconn = new SqlConnection(@global.usersDBconn_str);
+        SqlConnection SQLconn = new SqlConnection(global.usersDBconn_str);
 		SqlCommand SQLcommand = new SqlCommand("SELECT pregamerec FROM users_table WHERE id = @id", SQLconn);
-		SQLcommand.Parameters.AddWithValue("@id", @global.userId_int.ToString());
+		SQLcommand.Parameters.AddWithValue("@id", global.userId_int.ToString());
 		try {
 		SQLconn.Open();
 		// Any failure, including a missing row, is swallowed, and myRecord_int keeps its previous
@@ -480,10 +480,10 @@ public class gamebeforegame : MonoBehaviour {
     /// </summary>
     void wrireRecord_func(int numb)
     {
-        SqlConnection SQLconn = new SqlConnection(@global.usersDBconn_str);
+        SqlConnection SQLconn = new SqlConnection(global.usersDBconn_str);
         SqlCommand SQLcommand = new SqlCommand("UPDATE users_table SET pregamerec = @rec WHERE id = @id", SQLconn);
         SQLcommand.Parameters.AddWithValue("@rec", numb);
-        SQLcommand.Parameters.AddWithValue("@id", @global.userId_int.ToString());
+        SQLcommand.Parameters.AddWithValue("@id", global.userId_int.ToString());
        
        
         try {

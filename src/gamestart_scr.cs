@@ -11,7 +11,7 @@ public class gamestart_scr : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        mainLogo_rect = @global.createRect_func(-0.126f, 0.412f, 0.252f, 0.088f);
+        mainLogo_rect = global.createRect_func(-0.126f, 0.412f, 0.252f, 0.088f);
         mainlogo_t2d = Resources.Load<Texture2D>("pictures/logo/mtjllogo");
         StartCoroutine(enterGameWait(2.0f)); // подождать и перейти на входной экран меню
 	}

@@ -5,7 +5,7 @@ using System.Data;
 
 using System.Data.SqlClient;
 
-public class @global : Photon.MonoBehaviour {
+public class global : Photon.MonoBehaviour {
 		
 	public struct unitParam_struct {
 		public float attack;

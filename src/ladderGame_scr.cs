@@ -319,8 +319,8 @@ public class ladderGame_scr : Photon.MonoBehaviour
     bool isTimerEnd_bl = true;
     bool weDontStartBotAttack_bl = true;
     System.Random verNumb = new System.Random();
-    @global.numbvers[] vvvopr;
-    @global.numbvers[] vvvoprBase = new @global.numbvers[5];
+    global.numbvers[] vvvopr;
+    global.numbvers[] vvvoprBase = new global.numbvers[5];
     int doublePovtVopr_int = 0;
     public static string svitCategNadp_str;
     public static string winnersDiscrARaund_str;
@@ -472,7 +472,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             {
                 whatTheFuck_bl = true;
                 PhotonNetwork.Disconnect();
-                @global.isExit_bl = true;
+                global.isExit_bl = true;
                 Application.LoadLevel("EnterMenu_sc");
             }
             else
@@ -568,7 +568,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         if (raundIsFinish_bl)
         {
             raundIsFinish_bl = false;
-            @global.soundClockTurnOn_bl = false;
+            global.soundClockTurnOn_bl = false;
             clock_as.Stop();
             isAttackBlocked_bl = false;
             isMiniGameGoing_bl = false;
@@ -622,9 +622,9 @@ public class ladderGame_scr : Photon.MonoBehaviour
             isAttackGoing_bl = false;
             if (isMyTurn_bl)
             {
-                if (@global.proidTeach_str[7] == '0')
+                if (global.proidTeach_str[7] == '0')
                 {
-                    @global.teachInit_func(13, 7);
+                    global.teachInit_func(13, 7);
                 }
                 canWeUseSpells_bl = true;
                 whatTimeCalcPer_int = attackTime_int;
@@ -761,16 +761,16 @@ public class ladderGame_scr : Photon.MonoBehaviour
         qubeGame = gameObject.AddComponent<qubegame_cl>();
         nullBusters_func();
         bustersAfterNull_func();
-        myName_str = @global.usernameGlobal_str;
-        myRatio_int = @global.userRatio_int;
+        myName_str = global.usernameGlobal_str;
+        myRatio_int = global.userRatio_int;
         myAttack_fl = MainMenu_scr.attack_fl;
         myShield_fl = MainMenu_scr.shield_fl;
         myShieldToShow_str = (System.Math.Round(myShield_fl * 100f, 0)).ToString() + "%";
         myHealth_fl = MainMenu_scr.health_fl;
         mySkills_int = new int[MainMenu_scr.skillIndexes_int.Length];
         mySkills_int = MainMenu_scr.skillIndexes_int;
-        myLeague_int = @global.userLeague_int;
-        myCountry_str = @global.userCountry_str;
+        myLeague_int = global.userLeague_int;
+        myCountry_str = global.userCountry_str;
         myPersType_str = MainMenu_scr.myWarChoice_str;
         myWar_go = new GameObject[MainMenu_scr.wepIndexes_int.Length + 1];
         myWar_sprite = new Sprite[MainMenu_scr.wepIndexes_int.Length + 1];
@@ -808,7 +808,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         sendMyWar_func();
         if (PhotonNetwork.isMasterClient)
         {
-            priceCoin_int = @global.random2.Next(1, 5);
+            priceCoin_int = global.random2.Next(1, 5);
             finscreen_scr.priceMoney_int = priceCoin_int;
             photonView.RPC("sendpriceCoin_RPC", PhotonTargets.Others, priceCoin_int);
         }
@@ -823,9 +823,9 @@ public class ladderGame_scr : Photon.MonoBehaviour
         if (whaitingForOpp_bl)
         {
             GUI.DrawTexture(infoBoard_rect, fonx_t2d);
-            GUI.skin = @global.nadp1_skin;
-            GUI.contentColor = @global.color16_clr;
-            GUI.skin.label.fontSize = @global.textSize1_int;
+            GUI.skin = global.nadp1_skin;
+            GUI.contentColor = global.color16_clr;
+            GUI.skin.label.fontSize = global.textSize1_int;
             GUI.skin.label.alignment = TextAnchor.MiddleCenter;
             GUI.Label(infoBoard_rect, "Ждем подключения оппонента...");
         }
@@ -896,14 +896,14 @@ public class ladderGame_scr : Photon.MonoBehaviour
         loseSound_as = (AudioSource)gameObject.AddComponent("AudioSource");
         drawSound_as = (AudioSource)gameObject.AddComponent("AudioSource");
         startRaund_as = (AudioSource)gameObject.AddComponent("AudioSource");
-        clock_as.clip = @global.clockGoing_AC;
-        winSound_as.clip = @global.winSound_AC;
-        loseSound_as.clip = @global.loseSound_AC;
-        drawSound_as.clip = @global.drawSound_AC;
-        startRaund_as.clip = @global.startRaund_AC;
+        clock_as.clip = global.clockGoing_AC;
+        winSound_as.clip = global.winSound_AC;
+        loseSound_as.clip = global.loseSound_AC;
+        drawSound_as.clip = global.drawSound_AC;
+        startRaund_as.clip = global.startRaund_AC;
         clock_as.loop = true;
 
-        katCount_int = @global.katNumber_int;
+        katCount_int = global.katNumber_int;
         vybCategCat_rect = new Rect[katCount_int];
         kategText_str = new string[katCount_int];
 
@@ -933,7 +933,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         skDiscrUnavailNadpTxt_str[1] = language_scr.additionalTxt_str[22];
         skDiscrUnavailNadpTxt_str[2] = language_scr.additionalTxt_str[23];
         skDiscrUnavailNadpTxt_str[3] = language_scr.additionalTxt_str[24];
-        raundTxt_str = raundStatTxt_str + "<color=#7f0f0f> " + (moveNumber_int + 1).ToString() + "</color>/" + @global.gameRounds_int.ToString();
+        raundTxt_str = raundStatTxt_str + "<color=#7f0f0f> " + (moveNumber_int + 1).ToString() + "</color>/" + global.gameRounds_int.ToString();
         ok_texture = Resources.Load<Texture2D>("pictures/other/ok");
         paramText_skin = Resources.Load<GUISkin>("skins/Text1_skin");
         initSvText_skin = Resources.Load<GUISkin>("skins/Text3InSv_skin");
@@ -959,23 +959,23 @@ public class ladderGame_scr : Photon.MonoBehaviour
         text2_clr = new Color(0.7882353f, 0.23529412f, 0);
         float centreWidth_fl = Screen.width / 2;
         //sounds;
-        soundOnOfficon_rect = @global.createRect_func(0.173f, 0.477f, 0.045f, 0.038f);
+        soundOnOfficon_rect = global.createRect_func(0.173f, 0.477f, 0.045f, 0.038f);
         soundOn_t2d = Resources.Load<Texture2D>("pictures/more/sound/on");
         soundOff_t2d = Resources.Load<Texture2D>("pictures/more/sound/off");
-        myHealthText_rect = @global.createRect_func(-0.2099f, 0.435f, 0.05f, 0.04f);
-        myAttackText_rect = @global.createRect_func(-0.1557f, 0.435f, 0.05f, 0.04f);
-        myShieldText_rect = @global.createRect_func(-0.1050f, 0.435f, 0.06f, 0.04f);
-        opHealthText_rect = @global.createRect_func(0.0672f, 0.435f, 0.05f, 0.04f);
-        opAttackText_rect = @global.createRect_func(0.1224f, 0.435f, 0.05f, 0.04f);
-        opShieldText_rect = @global.createRect_func(0.1727f, 0.435f, 0.06f, 0.04f);
+        myHealthText_rect = global.createRect_func(-0.2099f, 0.435f, 0.05f, 0.04f);
+        myAttackText_rect = global.createRect_func(-0.1557f, 0.435f, 0.05f, 0.04f);
+        myShieldText_rect = global.createRect_func(-0.1050f, 0.435f, 0.06f, 0.04f);
+        opHealthText_rect = global.createRect_func(0.0672f, 0.435f, 0.05f, 0.04f);
+        opAttackText_rect = global.createRect_func(0.1224f, 0.435f, 0.05f, 0.04f);
+        opShieldText_rect = global.createRect_func(0.1727f, 0.435f, 0.06f, 0.04f);
         allScreen_rect = new Rect(0, 0, Screen.width, Screen.height);
-        firstTurnInitSv_rect = @global.createRect_func(-0.2531f, 0.3286f, 0.5057f, 0.2776f);
-        secondTurnInitSv_rect = @global.createRect_func(-0.2531f, 0.2911f, 0.5057f, 0.4078f);
-        firstInitText_rect = @global.createRect_func(-0.1484f, 0.4224f, 0.31f, 0.0427f);
-        secondInitText_rect = @global.createRect_func(-0.1484f, 0.3849f, 0.2974f, 0.0427f);
-        secondSubInitText_rect = @global.createRect_func(-0.1672f, 0.4432f, 0.3333f, 0.0828f);
-        skDiscrUnavailNadp_rect = @global.createRect_func(-0.2f, 0.109f, 0.233f, 0.1f);
-        skDiscrUnavailNadpOpis_rect = @global.createRect_func(-0.027f, 0.109f, 0.233f, 0.1f);
+        firstTurnInitSv_rect = global.createRect_func(-0.2531f, 0.3286f, 0.5057f, 0.2776f);
+        secondTurnInitSv_rect = global.createRect_func(-0.2531f, 0.2911f, 0.5057f, 0.4078f);
+        firstInitText_rect = global.createRect_func(-0.1484f, 0.4224f, 0.31f, 0.0427f);
+        secondInitText_rect = global.createRect_func(-0.1484f, 0.3849f, 0.2974f, 0.0427f);
+        secondSubInitText_rect = global.createRect_func(-0.1672f, 0.4432f, 0.3333f, 0.0828f);
+        skDiscrUnavailNadp_rect = global.createRect_func(-0.2f, 0.109f, 0.233f, 0.1f);
+        skDiscrUnavailNadpOpis_rect = global.createRect_func(-0.027f, 0.109f, 0.233f, 0.1f);
 
         firstTurnInitSv_t2d = Resources.Load<Texture2D>("pictures/gamepict/vensvitfirst");
         secondTurnInitSv_t2d = Resources.Load<Texture2D>("pictures/gamepict/vensvitsecond");
@@ -1033,7 +1033,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         timerFon_t2d = Resources.Load<Texture2D>("pictures/gamepict/timerfon");
 
         vybCategFon_t2d = Resources.Load<Texture2D>("pictures/gamepict/vybfon");
-        attackBut_rect = @global.createRect_func(-0.1026f, 0.7016f, 0.2047f, 0.0563f);
+        attackBut_rect = global.createRect_func(-0.1026f, 0.7016f, 0.2047f, 0.0563f);
         attackBut_t2d = Resources.Load<Texture2D>("pictures/gamepict/atbut");
         hovFonAtBut_t2d = Resources.Load<Texture2D>("pictures/gamepict/svechabut");
         nadpBAt_rect = new Rect(centreWidth_fl - convScrSize_func(0.207f), convScrSize_func(0.49f), convScrSize_func(0.414f), convScrSize_func(0.175f));
@@ -1041,37 +1041,37 @@ public class ladderGame_scr : Photon.MonoBehaviour
         nadpSub2BAt_rect = new Rect(centreWidth_fl - convScrSize_func(0.200f), convScrSize_func(0.565f), convScrSize_func(0.4f), convScrSize_func(0.052f));
         vybCategSvit_rect = new Rect(centreWidth_fl - convScrSize_func(0.204f), convScrSize_func(0.244f), convScrSize_func(0.408f), convScrSize_func(0.506f));
         vybCategTimer_rect = new Rect(centreWidth_fl - convScrSize_func(0.052f), convScrSize_func(0.182f), convScrSize_func(0.104f), convScrSize_func(0.072f));
-        vybCategMText_rect = @global.createRect_func(-0.162f, 0.338f, 0.3234f, 0.0406f);
-        showCategOnSvit_rect = @global.createRect_func(-0.1969f, 0.5214f, 0.3938f, 0.0813f);
-        showFinResDiscr_rect = @global.createRect_func(-0.19f, 0.485f, 0.3828f, 0.156f);
+        vybCategMText_rect = global.createRect_func(-0.162f, 0.338f, 0.3234f, 0.0406f);
+        showCategOnSvit_rect = global.createRect_func(-0.1969f, 0.5214f, 0.3938f, 0.0813f);
+        showFinResDiscr_rect = global.createRect_func(-0.19f, 0.485f, 0.3828f, 0.156f);
         for (int i = 0; i < katCount_int; i++)
         {
-            vybCategCat_rect[i] = @global.createRect_func(-0.1313f, 0.3974f + 0.052f * i, 0.2682f, 0.0422f);
-            kategText_str[i] = @global.nameOfKateg_func(i);
+            vybCategCat_rect[i] = global.createRect_func(-0.1313f, 0.3974f + 0.052f * i, 0.2682f, 0.0422f);
+            kategText_str[i] = global.nameOfKateg_func(i);
         }
         perSvitCat_t2d = Resources.Load<Texture2D>("pictures/gamepict/catsvit");
 
-        gameRaundFon_rect = @global.createRect_func(-0.1531f, 0f, 0.3f, 0.0766f);
-        gameRaundTxt_rect = @global.createRect_func(-0.1531f, 0.0050f, 0.3f, 0.0766f);
+        gameRaundFon_rect = global.createRect_func(-0.1531f, 0f, 0.3f, 0.0766f);
+        gameRaundTxt_rect = global.createRect_func(-0.1531f, 0.0050f, 0.3f, 0.0766f);
 
-        myProcHealth_rect = @global.createRect_func(-0.225f, 0.409f, 0.0708f, 0.0427f);
-        myProcTxt_rect = @global.createRect_func(-0.214f, 0.395f, 0.048f, 0.05f);
+        myProcHealth_rect = global.createRect_func(-0.225f, 0.409f, 0.0708f, 0.0427f);
+        myProcTxt_rect = global.createRect_func(-0.214f, 0.395f, 0.048f, 0.05f);
 
-        opProcHealth_rect = @global.createRect_func(0.0573f, 0.409f, 0.0708f, 0.0427f);
-        opProcTxt_rect = @global.createRect_func(0.0683f, 0.395f, 0.048f, 0.05f);
+        opProcHealth_rect = global.createRect_func(0.0573f, 0.409f, 0.0708f, 0.0427f);
+        opProcTxt_rect = global.createRect_func(0.0683f, 0.395f, 0.048f, 0.05f);
 
         lightHealthRed_t2d = Resources.Load<Texture2D>("pictures/gamepict/endgame/redlight");
         lightHealthGreen_t2d = Resources.Load<Texture2D>("pictures/gamepict/endgame/greenlight");
-        mgMainQuest_Rect = @global.createRect_func(-0.22f, 0.475f, 0.435f, 0.19f);
+        mgMainQuest_Rect = global.createRect_func(-0.22f, 0.475f, 0.435f, 0.19f);
         mgMainQuestTSize_fl = Screen.height * 0.033f;
 
-        finSvitShow_rect = @global.createRect_func(-0.35f, 0.55f, 0.71f, 0.1745f);
-        finVenzShow_rect = @global.createRectLeft_func(0.197f, 0.062f, 0.339f, 0.02f);
-        finWinLoseTxtShow_rect = @global.createRectLeft_func(0, 0.015f, 0.71f, 0.05f);
-        finTxtDiscrShow_rect = @global.createRectLeft_func(0.229f, 0.076f, 0.277f, 0.06f);
+        finSvitShow_rect = global.createRect_func(-0.35f, 0.55f, 0.71f, 0.1745f);
+        finVenzShow_rect = global.createRectLeft_func(0.197f, 0.062f, 0.339f, 0.02f);
+        finWinLoseTxtShow_rect = global.createRectLeft_func(0, 0.015f, 0.71f, 0.05f);
+        finTxtDiscrShow_rect = global.createRectLeft_func(0.229f, 0.076f, 0.277f, 0.06f);
         finSvitShow_t2d = Resources.Load<Texture2D>("pictures/gamepict/sv1");
 
-        infoBoard_rect = @global.createRect_func(-0.12f, 0.355f, 0.24f, 0.12f);
+        infoBoard_rect = global.createRect_func(-0.12f, 0.355f, 0.24f, 0.12f);
         fonx_t2d = Resources.Load<Texture2D>("pictures/menues/shop/fonx");
 
         createFon_func();
@@ -1117,7 +1117,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         {
             botlevel_int = 5;
         }
-        System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(@global.usersDBconn_str);
+        System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(global.usersDBconn_str);
         System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"SELECT botname FROM bots_table WHERE botlevel = @botlevel", connection);
         command.Parameters.AddWithValue("@botlevel", botlevel_int.ToString());
         System.Data.DataTable dt = new System.Data.DataTable();
@@ -1141,7 +1141,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             Application.LoadLevel("finGame_sc");
             return;
         }
-        int g = @global.random2.Next(0, dt.Rows.Count);
+        int g = global.random2.Next(0, dt.Rows.Count);
         string name = dt.Rows[g]["botname"].ToString();
         System.Data.SqlClient.SqlCommand command2 = new System.Data.SqlClient.SqlCommand(@"SELECT * FROM users_table WHERE name = @name", connection);
         command2.Parameters.AddWithValue("@name", name);
@@ -1162,8 +1162,8 @@ public class ladderGame_scr : Photon.MonoBehaviour
         {
             connection.Close();
         }
-        int randWar = @global.random2.Next(1, 4);
-        @global.unitParam_struct wa_st = @global.getStartParam(randWar - 1);
+        int randWar = global.random2.Next(1, 4);
+        global.unitParam_struct wa_st = global.getStartParam(randWar - 1);
         opName_str = name;
         opAttack_fl = wa_st.attack;
         opShield_fl = wa_st.shield;
@@ -1215,11 +1215,11 @@ public class ladderGame_scr : Photon.MonoBehaviour
         opCloseGamesToBroke_int = new int[3];
         for (int i = 0; i < 3; i++)
         {
-            opNameClosInd_int[i] = @global.getWepIndex(randWar, i);
+            opNameClosInd_int[i] = global.getWepIndex(randWar, i);
             opCloseGamesToBroke_int[i] = 0;
         }
         opGameCount_int = 10;
-        botRAnswVer_fl = (float)((@global.rightAnswVer_func(botlevel_int)) * 100);
+        botRAnswVer_fl = (float)((global.rightAnswVer_func(botlevel_int)) * 100);
         isOpSkillLoad_bl = true;
         isOpWarLoaded_bl = true;
         weCanMakeDis_bl = true;
@@ -1262,7 +1262,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
     void sendMyWar_func()
     {
-        photonView.RPC("sendWarCls_RPC", PhotonTargets.Others, MainMenu_scr.wepIndexes_int, MainMenu_scr.gamesToBroke_int, @global.userId_int, @global.userGameCount_int);
+        photonView.RPC("sendWarCls_RPC", PhotonTargets.Others, MainMenu_scr.wepIndexes_int, MainMenu_scr.gamesToBroke_int, global.userId_int, global.userGameCount_int);
     }
 
     void sendMySkills_func()
@@ -1414,7 +1414,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             {
                 turnChanged_bl = true;
             }
-            raundTxt_str = raundStatTxt_str + "<color=#7f0f0f> " + (moveNumber_int + 1).ToString() + "</color>/" + @global.gameRounds_int.ToString();
+            raundTxt_str = raundStatTxt_str + "<color=#7f0f0f> " + (moveNumber_int + 1).ToString() + "</color>/" + global.gameRounds_int.ToString();
         }
         else
         {
@@ -1435,7 +1435,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     }
     void onOffSound_func()
     {
-        if (!@global.isSoundOff_bl)
+        if (!global.isSoundOff_bl)
         {
             GUI.DrawTexture(soundOnOfficon_rect, soundOn_t2d);
         }
@@ -1443,17 +1443,17 @@ public class ladderGame_scr : Photon.MonoBehaviour
         {
             GUI.DrawTexture(soundOnOfficon_rect, soundOff_t2d);
         }
-        GUI.skin = @global.ordbut_skin;
+        GUI.skin = global.ordbut_skin;
         GUI.color = Color.white;
         if (GUI.Button(soundOnOfficon_rect, GUIContent.none))
         {
-            if (@global.isSoundOff_bl)
+            if (global.isSoundOff_bl)
             {
-                @global.isSoundOff_bl = false;
+                global.isSoundOff_bl = false;
             }
             else
             {
-                @global.isSoundOff_bl = true;
+                global.isSoundOff_bl = true;
             }
         }
     }
@@ -1511,7 +1511,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         gameWiner_sprite = Resources.Load<Sprite>("pictures/gamepict/endgame/winpict");
         gameLoser_sprite = Resources.Load<Sprite>("pictures/gamepict/endgame/losepict");
         gameDraw_sprite = Resources.Load<Sprite>("pictures/gamepict/endgame/drawpict");
-        myWar_sprite[0] = Resources.Load<Sprite>(@global.getWarPictPath(myPersType_str, -1) + "/skel");
+        myWar_sprite[0] = Resources.Load<Sprite>(global.getWarPictPath(myPersType_str, -1) + "/skel");
 
         questFonPict_go.AddComponent<SpriteRenderer>();
         myAttackPict_go.AddComponent<SpriteRenderer>();
@@ -1545,7 +1545,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         for (int i = 1; i < myWar_go.Length; i++)
         {
             myWar_go[i] = new GameObject("myWarPart" + i);
-            myWar_sprite[i] = Resources.Load<Sprite>(@global.getWarPictPath(myPersType_str, -1) + "/" + MainMenu_scr.wepIndexes_int[i - 1]);
+            myWar_sprite[i] = Resources.Load<Sprite>(global.getWarPictPath(myPersType_str, -1) + "/" + MainMenu_scr.wepIndexes_int[i - 1]);
             myWar_go[i].AddComponent<SpriteRenderer>();
             myWar_go[i].GetComponent<SpriteRenderer>().sprite = myWar_sprite[i];
             myWar_go[i].transform.localScale = chScale_func(myWar_sprite[i], 0.39f);
@@ -1576,12 +1576,12 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
 
         opWar_go[0] = new GameObject("opskel");
-        opWar_sprite[0] = Resources.Load<Sprite>(@global.getWarPictPath(opPersType_str, -1) + "/skel");
+        opWar_sprite[0] = Resources.Load<Sprite>(global.getWarPictPath(opPersType_str, -1) + "/skel");
         opWar_go[0].AddComponent<SpriteRenderer>();
         for (int i = 1; i < opWar_go.Length; i++)
         {
             opWar_go[i] = new GameObject("opWarPart" + i);
-            opWar_sprite[i] = Resources.Load<Sprite>(@global.getWarPictPath(opPersType_str, -1) + "/" + opNameClosInd_int[i - 1]);
+            opWar_sprite[i] = Resources.Load<Sprite>(global.getWarPictPath(opPersType_str, -1) + "/" + opNameClosInd_int[i - 1]);
             opWar_go[i].AddComponent<SpriteRenderer>();
             opWar_go[i].GetComponent<SpriteRenderer>().sprite = opWar_sprite[i];
             opWar_go[i].transform.localScale = chScale_func(opWar_sprite[i], 0.39f);
@@ -1645,7 +1645,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             }
             else
             {
-                mySkillArrow_rect = @global.createRect_func(-0.2469f, top_fl, 0.188f, 0.125f);
+                mySkillArrow_rect = global.createRect_func(-0.2469f, top_fl, 0.188f, 0.125f);
             }
         }
         else
@@ -1656,16 +1656,16 @@ public class ladderGame_scr : Photon.MonoBehaviour
             }
             else
             {
-                opSkillArrow_rect = @global.createRect_func(0.0530f, top_fl, 0.188f, 0.125f);
+                opSkillArrow_rect = global.createRect_func(0.0530f, top_fl, 0.188f, 0.125f);
             }
         }
     }
     void drawRaunds_func()
     {
         GUI.DrawTexture(gameRaundFon_rect, skillDiscrFon_t2d);
-        GUI.skin = @global.nadp3_skin;
+        GUI.skin = global.nadp3_skin;
         GUI.contentColor = Color.black;
-        GUI.skin.label.fontSize = (int)(@global.textSize9_fl);
+        GUI.skin.label.fontSize = (int)(global.textSize9_fl);
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(gameRaundTxt_rect, raundTxt_str);
     }
@@ -1680,7 +1680,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
                     GUI.DrawTexture(lightSkil_rect, lightSkill_t2d);
                 }
                 GUI.DrawTexture(skillsPos_rect[i], mySkills_texture[i]);
-                GUI.skin = @global.ordbut_skin;
+                GUI.skin = global.ordbut_skin;
                 GUI.contentColor = Color.white;
                 if (GUI.Button(skillsPos_rect[i], GUIContent.none))
                 {
@@ -1743,7 +1743,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
                     GUI.DrawTexture(lightSkil_rect, lightSkill_t2d);
                 }
                 GUI.DrawTexture(skillsPos_rect[i], opSkills_texture[i]);
-                GUI.skin = @global.ordbut_skin;
+                GUI.skin = global.ordbut_skin;
                 GUI.contentColor = Color.white;
                 if (GUI.Button(skillsPos_rect[i], GUIContent.none))
                 {
@@ -1800,7 +1800,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             GUI.Label(numbHodDeistv_rect, chosenSkill_chs.active_int.ToString());
 
             GUI.DrawTexture(opisSkBut_rect, skOpisButType_t2d[chosenSkill_chs.typeofskill_int - 1]);
-            GUI.skin = @global.ordbut_skin;
+            GUI.skin = global.ordbut_skin;
             GUI.contentColor = Color.white;
             if (GUI.Button(opisSkBut_rect, GUIContent.none))
             {
@@ -1825,7 +1825,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             GUI.skin.label.alignment = TextAnchor.UpperCenter;
             GUI.contentColor = skNamPar_clr;
             GUI.Label(skillDiscr_rect, chosenSkill_chs.discr_str);
-            GUI.skin = @global.ordbut_skin;
+            GUI.skin = global.ordbut_skin;
             GUI.contentColor = Color.white;
             GUIUtility.RotateAroundPivot(180f, new Vector2((discrScrBackBut_rect.x) + (discrScrBackBut_rect.width / 2f), (discrScrBackBut_rect.y) + (discrScrBackBut_rect.height / 2f)));
             GUI.DrawTexture(discrScrBackBut_rect, skOpisButType_t2d[chosenSkill_chs.typeofskill_int - 1]);
@@ -1874,9 +1874,9 @@ public class ladderGame_scr : Photon.MonoBehaviour
                         else
                         {
                             GUI.skin = nadp4_skin;
-                            GUI.skin.label.fontSize = @global.textSize2_int;
+                            GUI.skin.label.fontSize = global.textSize2_int;
                             GUI.skin.label.alignment = TextAnchor.UpperCenter;
-                            GUI.contentColor = @global.color19_clr;
+                            GUI.contentColor = global.color19_clr;
                             GUI.Label(skDiscrUnavailDraw_rect, skDiscrUnavailNadpTxt_str[3]);
                         }
                     }
@@ -1901,9 +1901,9 @@ public class ladderGame_scr : Photon.MonoBehaviour
                         else
                         {
                             GUI.skin = nadp4_skin;
-                            GUI.skin.label.fontSize = @global.textSize2_int;
+                            GUI.skin.label.fontSize = global.textSize2_int;
                             GUI.skin.label.alignment = TextAnchor.UpperCenter;
-                            GUI.contentColor = @global.color19_clr;
+                            GUI.contentColor = global.color19_clr;
                             GUI.Label(skDiscrUnavailDraw_rect, skDiscrUnavailNadpTxt_str[2]);
                         }
                     }
@@ -1913,9 +1913,9 @@ public class ladderGame_scr : Photon.MonoBehaviour
             else
             {
                 GUI.skin = nadp4_skin;
-                GUI.skin.label.fontSize = @global.textSize2_int;
+                GUI.skin.label.fontSize = global.textSize2_int;
                 GUI.skin.label.alignment = TextAnchor.UpperCenter;
-                GUI.contentColor = @global.color19_clr;
+                GUI.contentColor = global.color19_clr;
                 GUI.Label(skDiscrUnavailDraw_rect, skDiscrUnavailNadpTxt_str[1] + chosenSkill_chs.comCoolDown_int);
             }
 
@@ -1923,9 +1923,9 @@ public class ladderGame_scr : Photon.MonoBehaviour
         else
         {
             GUI.skin = nadp4_skin;
-            GUI.skin.label.fontSize = @global.textSize2_int;
+            GUI.skin.label.fontSize = global.textSize2_int;
             GUI.skin.label.alignment = TextAnchor.UpperCenter;
-            GUI.contentColor = @global.color19_clr;
+            GUI.contentColor = global.color19_clr;
             GUI.Label(skDiscrUnavailDraw_rect, skDiscrUnavailNadpTxt_str[0]);
         }
     }
@@ -2098,7 +2098,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     {
         float distanceFromCam_fl = Camera.main.orthographicSize;
         float heigthOfScreen_fl = Screen.height / (2f * distanceFromCam_fl);
-        scaleRate_fl = heigthOfScreen_fl / @global.pixelPerUnitForSprite_fl;
+        scaleRate_fl = heigthOfScreen_fl / global.pixelPerUnitForSprite_fl;
     }
     Vector3 chScale_func(Sprite pict_sp, float pictHeightSize_fl)
     {
@@ -2142,9 +2142,9 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
     void drawUnitParam_func()
     {
-        GUI.skin = @global.nadp6_skin;
+        GUI.skin = global.nadp6_skin;
         GUI.contentColor = Color.white;
-        GUI.skin.label.fontSize = @global.textSize2_int;
+        GUI.skin.label.fontSize = global.textSize2_int;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(myHealthText_rect, myHealthToShow_str);
         GUI.Label(myAttackText_rect, System.Math.Round(myAttack_fl, 0).ToString());
@@ -2172,7 +2172,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         GUI.DrawTexture(opProcHealth_rect, procHealth_t2d);
         GUI.skin = nadp3_skin;
         GUI.contentColor = Color.white;
-        GUI.skin.label.fontSize = (int)(@global.textSize26_fl);
+        GUI.skin.label.fontSize = (int)(global.textSize26_fl);
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(myProcTxt_rect, myPercHealthToShow_str);
         GUI.Label(opProcTxt_rect, opPersHealthToShow_str);
@@ -2237,7 +2237,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         {
             return;
         }
-        int first_int = @global.getRandomNumber_func(0, 1);
+        int first_int = global.getRandomNumber_func(0, 1);
         if (first_int == 1)
         {
             isMyTurn_bl = false;
@@ -2431,7 +2431,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
     void botMove_func()
     {
-        float sec_fl = (float)(@global.botThinkTime_func(8, botlevel_int, 1));
+        float sec_fl = (float)(global.botThinkTime_func(8, botlevel_int, 1));
         botThinkTime_IE = botThinkAttack_IE(sec_fl);
         StartCoroutine(botThinkTime_IE);
     }
@@ -2516,7 +2516,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     {
         int numb = 0;
         float secVer = 0f;
-        vvvopr = new @global.numbvers[5];
+        vvvopr = new global.numbvers[5];
         if (doublePovtVopr_int >= 1)
         {
             vvvopr[prvopr - 1].vers = 0;
@@ -2538,7 +2538,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
                 vvvopr[i].vers = vvvoprBase[i].vers + secVer;
             }
         }
-        numb = @global.getNumbByVer_func(vvvopr);
+        numb = global.getNumbByVer_func(vvvopr);
         if (numb == prvopr)
         {
             doublePovtVopr_int++;
@@ -2603,13 +2603,13 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
     void showCateg_func(int qtype)
     {
-        if (!@global.isSoundOff_bl)
+        if (!global.isSoundOff_bl)
         {
             startRaund_as.Play();
         }
-        svitCategNadp_str = @global.rasvNameOfCateg_func(qtype);
+        svitCategNadp_str = global.rasvNameOfCateg_func(qtype);
         isShowCategOnSvit_bl = true;
-        StartCoroutine(delayShowCat(@global.timeToShowAftFn_int));
+        StartCoroutine(delayShowCat(global.timeToShowAftFn_int));
 
     }
     void showCategGUI_func()
@@ -2624,7 +2624,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     void showWinnersDiscr_func()
     {
         GUI.skin = nadp5_skin;
-        GUI.skin.label.fontSize = (int)(@global.textSize3_fl);
+        GUI.skin.label.fontSize = (int)(global.textSize3_fl);
         GUI.skin.label.alignment = TextAnchor.MiddleCenter;
         GUI.contentColor = datagame_cl.answerColor_clr;
         GUI.Label(showFinResDiscr_rect, winnersDiscrARaund_str);
@@ -2721,7 +2721,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         float accOp_fl = 0;
         if (numb == 1)
         {
-            if (!@global.isSoundOff_bl)
+            if (!global.isSoundOff_bl)
             {
                 winSound_as.Play();
             }
@@ -2729,27 +2729,27 @@ public class ladderGame_scr : Photon.MonoBehaviour
             opWinLosePict_GO.GetComponent<SpriteRenderer>().sprite = gameLoser_sprite;
             myWinLosePict_GO.transform.localScale = chScale_func(gameWiner_sprite, 0.14f);
             opWinLosePict_GO.transform.localScale = chScale_func(gameLoser_sprite, 0.14f);
-            if (@global.warrNumberByName(myPersType_str) == 1)
+            if (global.warrNumberByName(myPersType_str) == 1)
             {
                 accMy_fl = 0.01f;
             }
-            if (@global.warrNumberByName(myPersType_str) == 2)
+            if (global.warrNumberByName(myPersType_str) == 2)
             {
                 accMy_fl = 0.0152f;
             }
-            if (@global.warrNumberByName(myPersType_str) == 3)
+            if (global.warrNumberByName(myPersType_str) == 3)
             {
                 accMy_fl = 0.0300f;
             }
-            if (@global.warrNumberByName(opPersType_str) == 1)
+            if (global.warrNumberByName(opPersType_str) == 1)
             {
                 accOp_fl = 0f;
             }
-            if (@global.warrNumberByName(opPersType_str) == 2)
+            if (global.warrNumberByName(opPersType_str) == 2)
             {
                 accOp_fl = -0.0052f;
             }
-            if (@global.warrNumberByName(opPersType_str) == 3)
+            if (global.warrNumberByName(opPersType_str) == 3)
             {
                 accOp_fl = -0.0271f;
             }
@@ -2758,7 +2758,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         }
         if (numb == 2)
         {
-            if (!@global.isSoundOff_bl)
+            if (!global.isSoundOff_bl)
             {
                 loseSound_as.Play();
             }
@@ -2766,27 +2766,27 @@ public class ladderGame_scr : Photon.MonoBehaviour
             opWinLosePict_GO.GetComponent<SpriteRenderer>().sprite = gameWiner_sprite;
             myWinLosePict_GO.transform.localScale = chScale_func(gameLoser_sprite, 0.14f);
             opWinLosePict_GO.transform.localScale = chScale_func(gameWiner_sprite, 0.14f);
-            if (@global.warrNumberByName(myPersType_str) == 1)
+            if (global.warrNumberByName(myPersType_str) == 1)
             {
                 accOp_fl = 0.0058f;
             }
-            if (@global.warrNumberByName(myPersType_str) == 2)
+            if (global.warrNumberByName(myPersType_str) == 2)
             {
                 accOp_fl = 0.01f;
             }
-            if (@global.warrNumberByName(myPersType_str) == 3)
+            if (global.warrNumberByName(myPersType_str) == 3)
             {
                 accOp_fl = 0.025f;
             }
-            if (@global.warrNumberByName(opPersType_str) == 1)
+            if (global.warrNumberByName(opPersType_str) == 1)
             {
                 accMy_fl = 0.0042f;
             }
-            if (@global.warrNumberByName(opPersType_str) == 2)
+            if (global.warrNumberByName(opPersType_str) == 2)
             {
                 accMy_fl = -0.005f;
             }
-            if (@global.warrNumberByName(opPersType_str) == 3)
+            if (global.warrNumberByName(opPersType_str) == 3)
             {
                 accMy_fl = -0.025f;
             }
@@ -2795,7 +2795,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         }
         if (numb == 3)
         {
-            if (!@global.isSoundOff_bl)
+            if (!global.isSoundOff_bl)
             {
                 drawSound_as.Play();
             }
@@ -2842,10 +2842,10 @@ public class ladderGame_scr : Photon.MonoBehaviour
         {
             opDicrHealthToShow_str = "+" + System.Math.Abs(opDicrHealthToShow_fl);
         }
-        myhealthDiscrText_rect = @global.createRect_func(-0.234f, 0.3427f, 0.0776f, 0.0469f);
+        myhealthDiscrText_rect = global.createRect_func(-0.234f, 0.3427f, 0.0776f, 0.0469f);
         Vector2 myHealthCentrPoint_vec = calcMiddlePoint_func(myhealthDiscrText_rect);
         myLightHealth_rect = new Rect((myHealthCentrPoint_vec.x) - Screen.height * 0.1495f * lightScale_fl * 0.5f, (myHealthCentrPoint_vec.y) - Screen.height * 0.0969f * lightScale_fl * 0.5f, Screen.height * 0.1495f * lightScale_fl, Screen.height * 0.0969f * lightScale_fl);
-        ophealthDiscrText_rect = @global.createRect_func(0.0448f, 0.3427f, 0.0776f, 0.0469f);
+        ophealthDiscrText_rect = global.createRect_func(0.0448f, 0.3427f, 0.0776f, 0.0469f);
         Vector2 opHealthCentrPoint_vec = calcMiddlePoint_func(ophealthDiscrText_rect);
         opLightHealth_rect = new Rect((opHealthCentrPoint_vec.x) - Screen.height * 0.1495f * lightScale_fl * 0.5f, (opHealthCentrPoint_vec.y) - Screen.height * 0.0969f * lightScale_fl * 0.5f, Screen.height * 0.1495f * lightScale_fl, Screen.height * 0.0969f * lightScale_fl);
         startHealthAnim_bl = true;
@@ -2909,14 +2909,14 @@ public class ladderGame_scr : Photon.MonoBehaviour
     void calcResults_func()
     {
         calcMyAndOppAttacks_func();
-        int d = @global.random2.Next(0, 2);
+        int d = global.random2.Next(0, 2);
 
         if (whoIsWinner_int == 3)
         {
             if (PhotonNetwork.isMasterClient)
             {
-                float myp_fl = @global.random2.Next(20, 50) * 0.001f;
-                float opp_fl = @global.random2.Next(20, 50) * 0.001f;
+                float myp_fl = global.random2.Next(20, 50) * 0.001f;
+                float opp_fl = global.random2.Next(20, 50) * 0.001f;
                 myHealth_fl = myHealth_fl - (myInintHealth_fl * myp_fl);
                 opHealth_fl = opHealth_fl - (opInitHealth_fl * opp_fl);
                 sentDrawHealthDicr_func(opp_fl, myp_fl);
@@ -3035,7 +3035,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             finGameType2_int = 3;
 
         }
-        if (moveNumber_int >= @global.gameRounds_int)
+        if (moveNumber_int >= global.gameRounds_int)
         {
             if ((myHealth_fl / myInintHealth_fl) > (opHealth_fl / opInitHealth_fl))
             {
@@ -3073,7 +3073,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         finscreen_scr.whoIsWinner_int = whoIsGameWinner_int;
         finscreen_scr.myRatio_fl = myRatio_int;
         finscreen_scr.opRatio_fl = opRatio_int;
-        finscreen_scr.myGameCount_fl = @global.userGameCount_int + 1;
+        finscreen_scr.myGameCount_fl = global.userGameCount_int + 1;
         finscreen_scr.opGameCount_fl = opGameCount_int + 1;
         finscreen_scr.offlineMode_bl = false;
         createFinSvit_func(finGameType1_int, finGameType2_int);
@@ -3102,7 +3102,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     {
         gamefunctions.isShow_bl = false;
         winnersDiscrARaund_str = string.Empty;
-        @global.soundClockTurnOn_bl = false;
+        global.soundClockTurnOn_bl = false;
         gamefunctions.clearScreen_func();
         clock_as.Stop();
         isMiniGameGoing_bl = false;
@@ -3117,13 +3117,13 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
     void recInBdAfterGame_func()
     {
-        System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(@global.usersDBconn_str);
+        System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(global.usersDBconn_str);
         for (int i = 0; i < MainMenu_scr.wepIndexes_int.Length; i++)
         {
             System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"UPDATE userscloses_table SET gamestobroke = @gtb WHERE playerid = @pid AND wepindex = @wepindex", connection);
             command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@gtb", System.Data.SqlDbType.Int));
             command.Parameters["@gtb"].Value = MainMenu_scr.gamesToBroke_int[i] - 1;
-            command.Parameters.AddWithValue("@pid", @global.userId_int);
+            command.Parameters.AddWithValue("@pid", global.userId_int);
             command.Parameters.AddWithValue("@wepindex", MainMenu_scr.wepIndexes_int[i].ToString());
             try
             {
@@ -3159,7 +3159,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
         }
         System.Data.SqlClient.SqlCommand command2 = new System.Data.SqlClient.SqlCommand(@"DELETE FROM userscloses_table WHERE playerid = @pid AND gamestobroke <= 0", connection);
-        command2.Parameters.AddWithValue("@pid", @global.userId_int);
+        command2.Parameters.AddWithValue("@pid", global.userId_int);
         System.Data.SqlClient.SqlCommand command3 = new System.Data.SqlClient.SqlCommand(@"DELETE FROM userscloses_table WHERE playerid = @pid AND gamestobroke <= 0", connection);
         command3.Parameters.AddWithValue("@pid", opId_int);
         try
@@ -3182,7 +3182,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
                 System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"UPDATE usersstuffs_table SET skillamount = @skam WHERE playerid = @pid AND skillindex = @skillindex", connection);
                 command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@skam", System.Data.SqlDbType.Int));
                 command.Parameters["@skam"].Value = MainMenu_scr.skillAmount_int[i] - 1;
-                command.Parameters.AddWithValue("@pid", @global.userId_int);
+                command.Parameters.AddWithValue("@pid", global.userId_int);
                 command.Parameters.AddWithValue("@skillindex", mySkill_s[i].skillIndex_int.ToString());
                 try
                 {
@@ -3222,7 +3222,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
         }
         System.Data.SqlClient.SqlCommand command4 = new System.Data.SqlClient.SqlCommand(@"DELETE FROM usersstuffs_table WHERE playerid = @pid AND skillamount <= 0", connection);
-        command4.Parameters.AddWithValue("@pid", @global.userId_int);
+        command4.Parameters.AddWithValue("@pid", global.userId_int);
         System.Data.SqlClient.SqlCommand command5 = new System.Data.SqlClient.SqlCommand(@"DELETE FROM usersstuffs_table WHERE playerid = @pid AND skillamount <= 0", connection);
         command5.Parameters.AddWithValue("@pid", opId_int);
         try
@@ -3244,7 +3244,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
         {
             command6 = new System.Data.SqlClient.SqlCommand(@"UPDATE users_table SET ratio = @rat, gamecount = gamecount + 1, league = @league WHERE id = @id", connection);
             command6.Parameters.AddWithValue("@league", finscreen_scr.myNewLeague_int);
-            command6.Parameters.AddWithValue("@id", @global.userId_int.ToString());
+            command6.Parameters.AddWithValue("@id", global.userId_int.ToString());
 
             command7 = new System.Data.SqlClient.SqlCommand(@"UPDATE users_table SET ratio = @rat, gamecount = gamecount + 1, gamewon = gamewon + 1, league = @league ,dragcoins = dragcoins + @coins WHERE id = @id", connection);
             command7.Parameters.AddWithValue("@league", finscreen_scr.opNewLeague_int);
@@ -3256,7 +3256,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             command6 = new System.Data.SqlClient.SqlCommand(@"UPDATE users_table SET ratio = @rat, gamecount = gamecount + 1, gamewon = gamewon + 1, league = @league ,dragcoins = dragcoins + @coins WHERE id = @id", connection);
             command6.Parameters.AddWithValue("@league", finscreen_scr.myNewLeague_int);
             command6.Parameters.AddWithValue("@coins", priceCoin_int);
-            command6.Parameters.AddWithValue("@id", @global.userId_int.ToString());
+            command6.Parameters.AddWithValue("@id", global.userId_int.ToString());
             command7 = new System.Data.SqlClient.SqlCommand(@"UPDATE users_table SET ratio = @rat, gamecount = gamecount + 1, league = @league WHERE id = @id", connection);
             command7.Parameters.AddWithValue("@league", finscreen_scr.opNewLeague_int);
             command7.Parameters.AddWithValue("@id", opId_int.ToString());
@@ -3294,8 +3294,8 @@ public class ladderGame_scr : Photon.MonoBehaviour
 
     void recordStat_func()
     {
-        int war1 = @global.warrNumberByName(myPersType_str);
-        int war2 = @global.warrNumberByName(opPersType_str);
+        int war1 = global.warrNumberByName(myPersType_str);
+        int war2 = global.warrNumberByName(opPersType_str);
         bool firPl;
         if (whoIsGameWinner_int == 1)
         {
@@ -3746,13 +3746,13 @@ public class ladderGame_scr : Photon.MonoBehaviour
         GUI.color = Color.black;
         GUI.DrawTexture(finVenzShow_rect, skillWorkShow.venz_t2d);
         GUI.color = Color.white;
-        GUI.skin = @global.nadp3_skin;
+        GUI.skin = global.nadp3_skin;
         GUI.contentColor = Color.black;
-        GUI.skin.label.fontSize = (int)(@global.textSize8_fl);
+        GUI.skin.label.fontSize = (int)(global.textSize8_fl);
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(finWinLoseTxtShow_rect, globalWinLoseTxt_str);
-        GUI.contentColor = @global.color21_clr;
-        GUI.skin.label.fontSize = @global.textSize6_int;
+        GUI.contentColor = global.color21_clr;
+        GUI.skin.label.fontSize = global.textSize6_int;
         GUI.skin.label.alignment = TextAnchor.UpperCenter;
         GUI.Label(finTxtDiscrShow_rect, finTxtDiscr_txt);
         GUI.EndGroup();
@@ -3811,7 +3811,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             finscreen_scr.whoIsWinner_int = 2;
             finscreen_scr.myRatio_fl = myRatio_int;
             finscreen_scr.opRatio_fl = opRatio_int;
-            finscreen_scr.myGameCount_fl = @global.userGameCount_int + 1;
+            finscreen_scr.myGameCount_fl = global.userGameCount_int + 1;
             finscreen_scr.opGameCount_fl = opGameCount_int + 1;
             finscreen_scr.offlineMode_bl = false;
             finscreen_scr.ratioFormula_func();
@@ -3823,7 +3823,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
             ratiodicr_int = 0;
         }
 
-        System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(@global.usersDBconn_str);
+        System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(global.usersDBconn_str);
         System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"INSERT INTO gamelogs_table (withbot, player1,player2, war1, war2, ratiodicr) Output Inserted.id VALUES(@withbot,@player1,@player2, @war1, @war2, @ratiodicr)", connection);
         command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@withbot", System.Data.SqlDbType.Int));
         command.Parameters["@withbot"].Value = isBot_int;
@@ -3852,7 +3852,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     }
     void writeGameFinInLogs_func(int servFault,int raunds,string wonname)
     {
-        System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(@global.usersDBconn_str);
+        System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(global.usersDBconn_str);
         System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"UPDATE gamelogs_table SET isServFault = @isServFault, raundplay = @raundplay, finish = @finish, whowon = @whowon WHERE id = @id", connection);
         command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@isServFault", System.Data.SqlDbType.Int));
         command.Parameters["@isServFault"].Value = servFault;
@@ -3948,7 +3948,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     [RPC]
     void sendQuestion_RPC(int engId_int, int rightAnswer_int, string mQuest_str, string answer1, string answer2, string answer3, string answer4, int rn0, int rn1, int rn2, int rn3)
     {
-        if (@global.language_str == "en")
+        if (global.language_str == "en")
         {
             vargame_cl.rightAnswer_int = rightAnswer_int;
             vargame_cl.theQuestion_str = mQuest_str;
@@ -3962,8 +3962,8 @@ public class ladderGame_scr : Photon.MonoBehaviour
         }
         else
         {
-            string table_str = "quest1_" + @global.language_str;
-            System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(@global.questDBconn_str);
+            string table_str = "quest1_" + global.language_str;
+            System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(global.questDBconn_str);
             System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY id ASC) AS rownumber, * FROM " + table_str + ") AS hey WHERE engid = @engid", connection);
             command.Parameters.AddWithValue("@engid", engId_int);
             try
@@ -4017,7 +4017,7 @@ public class ladderGame_scr : Photon.MonoBehaviour
     [RPC]
     void sendDataQuestion_RPC(int engId_int, int rightAnswer_int, string mQuest_str)
     {
-       if (@global.language_str == "en")
+       if (global.language_str == "en")
         {
             datagame_cl.rightAnswer_int = rightAnswer_int;
             datagame_cl.theQuestion_str = mQuest_str;
@@ -4027,8 +4027,8 @@ public class ladderGame_scr : Photon.MonoBehaviour
         }
         else
         {
-            string table_str = "quest2_" + @global.language_str;
-            System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(@global.questDBconn_str);
+            string table_str = "quest2_" + global.language_str;
+            System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(global.questDBconn_str);
             System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(@"SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY id ASC) AS rownumber, * FROM " + table_str + ") AS hey WHERE engid = @engid", connection);
             command.Parameters.AddWithValue("@engid", engId_int);
             try

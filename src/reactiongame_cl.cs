@@ -105,7 +105,7 @@ public class reactiongame_cl : Photon.MonoBehaviour
 	/// from the last round would otherwise end the new round at once.
 	/// </summary>
 	public void startTheGame_func() {  // начать игру
-        timeToThink_fl = @global.reactionGameTimeToThink_fl * ladderGame_scr.timeDevider_fl;
+        timeToThink_fl = global.reactionGameTimeToThink_fl * ladderGame_scr.timeDevider_fl;
 		isGameGoing_bl = true; // которую начали
 		typeOfPictures_int = 0; // обнулить тип картинок
 		isPicturesReady_bl = false; // обнулить состояние : готовы ли картинки
@@ -146,8 +146,8 @@ public class reactiongame_cl : Photon.MonoBehaviour
                     botiswork_bl = true;
                     botWork_func();
                 }
-                if ( (@global.soundClockTurnOn_bl == false) && (@global.isSoundOff_bl == false) ) {
-                    @global.soundClockTurnOn_bl = true;
+                if ( (global.soundClockTurnOn_bl == false) && (global.isSoundOff_bl == false) ) {
+                    global.soundClockTurnOn_bl = true;
                     ladderGame_scr.clock_as.Play();
                 }
                 curTime_fl = Time.time;  // получить текущее время
@@ -199,14 +199,14 @@ public class reactiongame_cl : Photon.MonoBehaviour
 		
 		mainQuestSz_fl = Screen.height * 0.0344f;
 		
-        questString_rect = @global.createRect_func(-0.2135f, 0.499f, 0.426f, 0.0859f);
-        mainQuestText_rect = @global.createRect_func(-0.1943f, 0.5932f, 0.3885f, 0.0625f);
+        questString_rect = global.createRect_func(-0.2135f, 0.499f, 0.426f, 0.0859f);
+        mainQuestText_rect = global.createRect_func(-0.1943f, 0.5932f, 0.3885f, 0.0625f);
 		int numb = 0;
 		int j = 0;
         // Lays out a 3x2 grid. j is the column and numb the row; after index 2 the row advances
         // and the column resets, giving tiles 0–2 on top and 3–5 below.
         for (int i = 0; i < numberOfStuffs_int; i++) {
-            pictures_rect[i] = @global.createRect_func( -0.2682f + ( 0.1818f * j), 0.7078f + ( 0.1375f * numb), 0.174f, 0.1302f);
+            pictures_rect[i] = global.createRect_func( -0.2682f + ( 0.1818f * j), 0.7078f + ( 0.1375f * numb), 0.174f, 0.1302f);
             j++;
             if (i == 2) {
                 numb++;
@@ -225,9 +225,9 @@ public class reactiongame_cl : Photon.MonoBehaviour
     /// on 1.2 times the base time, not the scaled timeToThink_fl.
     /// </summary>
     private void botWork_func() {  // узнает через сколько бот выберет ответ
-        botAnsw_int = @global.botAnswWithVer_func(prnumb_int, numberOfStuffs_int, ladderGame_scr.botRAnswVer_fl); // узнать ответ бота
+        botAnsw_int = global.botAnswWithVer_func(prnumb_int, numberOfStuffs_int, ladderGame_scr.botRAnswVer_fl); // узнать ответ бота
         for (int i = 0; i < 100; i++) {
-            botRes_fl = (float)@global.botThinkTime_func( (1.2f * @global.reactionGameTimeToThink_fl) , ladderGame_scr.botlevel_int, 0.6f);
+            botRes_fl = (float)global.botThinkTime_func( (1.2f * global.reactionGameTimeToThink_fl) , ladderGame_scr.botlevel_int, 0.6f);
         }
         
         StartCoroutine(botDelay_ie(botRes_fl));
@@ -267,7 +267,7 @@ public class reactiongame_cl : Photon.MonoBehaviour
     /// network.
     /// </summary>
     private void randomPicrOrder_func() {
-        numberInCollection_int = @global.numberInCollection_func(typeOfPictures_int); // получить количество картинок в колекции
+        numberInCollection_int = global.numberInCollection_func(typeOfPictures_int); // получить количество картинок в колекции
         prnumb_int = random.Next(0, numberOfStuffs_int); // расчитать порядковый номер правильного ответа
         for (int i = 0; i < numberOfStuffs_int; i++) { // расчитать массив случайный номеров
             int z;
@@ -287,7 +287,7 @@ public class reactiongame_cl : Photon.MonoBehaviour
         }
         // The prompt names the picture in the correct slot, so it must be built after rnummb_int
         // is filled.
-        findText_str = @global.theNameToChoice(typeOfPictures_int, rnummb_int[prnumb_int]);  // собрать текст в итоге
+        findText_str = global.theNameToChoice(typeOfPictures_int, rnummb_int[prnumb_int]);  // собрать текст в итоге
         loadPictured_func(typeOfPictures_int);
     }
 
@@ -396,7 +396,7 @@ public class reactiongame_cl : Photon.MonoBehaviour
 			opFinRes_str = rightTxt_str; }
 		else { opFinRes_str = notRightTxt_str; }
 		
-        StartCoroutine(answDelay(@global.timeToShowAftFn_int));
+        StartCoroutine(answDelay(global.timeToShowAftFn_int));
 	}
     /// <summary>
     /// The final panel waits so the highlighted answer stays visible. isGameGoing_bl is cleared

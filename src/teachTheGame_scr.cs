@@ -220,7 +220,7 @@ public class teachTheGame_scr : MonoBehaviour {
 		opWar_sprite = new Sprite[3];
 		
 		gameTeach = gameObject.AddComponent<teach_cl>();
-		@global.teachInit_func(1,-1);
+		global.teachInit_func(1,-1);
 		//set unit param
 		myHealthToShow_fl = 150f;
 		opHealthToShow_fl = 200f;
@@ -238,7 +238,7 @@ public class teachTheGame_scr : MonoBehaviour {
 		if(!isTeachEnd_bl && teach_cl.curTeachNumber_int == 8 && !teach_cl.isTeachWork_bl && teach_cl.curRoomNumber_int == 1)
 		{
 			isTeachEnd_bl = true;
-			if(@global.proidTeach_str[2] != '1')
+			if(global.proidTeach_str[2] != '1')
 			{
 				finalizingTeach_func();
 			}
@@ -415,7 +415,7 @@ public class teachTheGame_scr : MonoBehaviour {
 		
 		lightSkill_t2d = Resources.Load("pictures/gamepict/panel/skilllight") as Texture2D;
 		
-		raundTxt_str = raundStatTxt_str + "<color=#7f0f0f> 1</color>/"+ @global.gameRounds_int;
+		raundTxt_str = raundStatTxt_str + "<color=#7f0f0f> 1</color>/"+ global.gameRounds_int;
 		//init skill
 		
 		mySkills_int = new int [3];
@@ -484,7 +484,7 @@ public class teachTheGame_scr : MonoBehaviour {
 		float PixelsYscr_fl = Screen.height;
 		
 		float PixelsPerUnit_fl = PixelsYscr_fl/(2*UnitsYcam_fl);
-		scaleRate_fl = PixelsPerUnit_fl/@global.pixelPerUnitForSprite_fl;
+		scaleRate_fl = PixelsPerUnit_fl/global.pixelPerUnitForSprite_fl;
 	}
 	
 	private void createPictGO_func () {
@@ -555,7 +555,7 @@ public class teachTheGame_scr : MonoBehaviour {
 		for(int i = 0 ; i < myWar_go.Length ; i++)
 		{
 			myWar_go[i] = new GameObject("myWarPart"+i);
-			myWar_sprite[i] = Resources.Load<Sprite>(@global.getWarPictPath(myPersType_str,-1)+"/"+@global.getWepIndex(1,i));
+			myWar_sprite[i] = Resources.Load<Sprite>(global.getWarPictPath(myPersType_str,-1)+"/"+global.getWepIndex(1,i));
 			myWar_go[i].AddComponent<SpriteRenderer>();
 			myWar_go[i].GetComponent<SpriteRenderer>().sprite = myWar_sprite[i];
 			myWar_go[i].transform.localScale = chScale_func(myWar_sprite[i],0.39f);
@@ -590,7 +590,7 @@ public class teachTheGame_scr : MonoBehaviour {
 		for(int i = 0 ; i < opWar_go.Length ; i++)
 		{
 			opWar_go[i] = new GameObject("opWarPart"+i);
-			opWar_sprite[i] = Resources.Load<Sprite>(@global.getWarPictPath(opPersType_str,-1)+"/"+@global.getWepIndex(2,i));
+			opWar_sprite[i] = Resources.Load<Sprite>(global.getWarPictPath(opPersType_str,-1)+"/"+global.getWepIndex(2,i));
 			opWar_go[i].AddComponent<SpriteRenderer>();
 			opWar_go[i].GetComponent<SpriteRenderer>().sprite = opWar_sprite[i];
 			opWar_go[i].transform.localScale = chScale_func(opWar_sprite[i],0.39f);
@@ -1011,14 +1011,14 @@ public class teachTheGame_scr : MonoBehaviour {
 	
 	private void finalizingTeach_func () {
 		
-		SqlConnection conn = new SqlConnection(@global.usersDBconn_str);
+		SqlConnection conn = new SqlConnection(global.usersDBconn_str);
 		SqlCommand th = new SqlCommand("UPDATE users_table SET dragcoins = dragcoins + 30"+ " WHERE id = @id",conn);
-		th.Parameters.AddWithValue("@id", @global.userId_int);
+		th.Parameters.AddWithValue("@id", global.userId_int);
 		
 		try{
 			conn.Open();
 			th.ExecuteNonQuery();
-			@global.changeTeachProid_func(2); // marked done only once the reward is written
+			global.changeTeachProid_func(2); // marked done only once the reward is written
 		}catch{
 		}finally{
 			conn.Close();

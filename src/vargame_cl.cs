@@ -80,14 +80,14 @@ public class vargame_cl : Photon.MonoBehaviour {
 	void Start () {
         // A huge cached count makes the question loader think a fresh load from the database is
         // needed.
-        @global.questCount_int = 1000000; // нужно, чтобы в любом случае была загрузка новых вопросов из бд, даже если она была в игре
+        global.questCount_int = 1000000; // нужно, чтобы в любом случае была загрузка новых вопросов из бд, даже если она была в игре
         init_func(); // инциализация текстур, координат объектов и т.д.
 	}
 
     public void startTheGame_func() { // вызывается при старте мини-игры
         // Every state flag is reset here. The blink counter is set back to 3, because the result
         // checks in Update wait until it reaches 0.
-        timeToThink_fl = @global.varGameTimeToThink_fl * ladderGame_scr.timeDevider_fl; // думаем сколько обдумываем
+        timeToThink_fl = global.varGameTimeToThink_fl * ladderGame_scr.timeDevider_fl; // думаем сколько обдумываем
         isGameGoing_bl = true; // да, игру можно начинать
         firstBlocked_int = 5; secondBlocked_int = 5; // обнулить блоки
         isweuse5050_bl = false; // не используется 5 на 5
@@ -107,7 +107,7 @@ public class vargame_cl : Photon.MonoBehaviour {
         blink_time = 0;
         isShowLight_bl = false; // не показывать свечение
         blinkNumber_int = 3; // и в перспективе выбрать на то, чтобы мигание всегда было 3 раза
-        @global.soundClockTurnOn_bl = false; // еще не началось отсчитывание времени
+        global.soundClockTurnOn_bl = false; // еще не началось отсчитывание времени
         botiswork_bl = false; // и не начиналась работа бота
         syncme_cl p = this.gameObject.AddComponent<syncme_cl>();
         p.sync("var"); // синхронизировать игру
@@ -131,10 +131,10 @@ public class vargame_cl : Photon.MonoBehaviour {
         answRect[2] = new Rect(screenWidthCenter - (Screen.height * 0.235f), Screen.height * 0.864f, Screen.height * 0.215f, Screen.height * 0.116f);
         answRect[3] = new Rect(screenWidthCenter + (Screen.height * 0.012f), Screen.height * 0.864f, Screen.height * 0.215f, Screen.height * 0.116f);
 
-        answLightRect[0] = @global.createRect_func(-0.275f, 0.684f, 0.28f, 0.164f);
-        answLightRect[1] = @global.createRect_func(-0.0073f, 0.684f, 0.28f, 0.164f);
-        answLightRect[2] = @global.createRect_func(-0.275f, 0.836f, 0.28f, 0.164f);
-        answLightRect[3] = @global.createRect_func(-0.0073f, 0.836f, 0.28f, 0.164f);
+        answLightRect[0] = global.createRect_func(-0.275f, 0.684f, 0.28f, 0.164f);
+        answLightRect[1] = global.createRect_func(-0.0073f, 0.684f, 0.28f, 0.164f);
+        answLightRect[2] = global.createRect_func(-0.275f, 0.836f, 0.28f, 0.164f);
+        answLightRect[3] = global.createRect_func(-0.0073f, 0.836f, 0.28f, 0.164f);
 
         myAnswPict_t2d = Resources.Load<Texture2D>("pictures/mgames/vargame/myansw");
         opAnswPict_t2d = Resources.Load<Texture2D>("pictures/mgames/vargame/opansw");
@@ -156,9 +156,9 @@ public class vargame_cl : Photon.MonoBehaviour {
                     botiswork_bl = true;
                     botWork_func();
                 }
-                if ((@global.soundClockTurnOn_bl == false) && (@global.isSoundOff_bl == false))
+                if ((global.soundClockTurnOn_bl == false) && (global.isSoundOff_bl == false))
                 {
-                    @global.soundClockTurnOn_bl = true;
+                    global.soundClockTurnOn_bl = true;
                     ladderGame_scr.clock_as.Play();
                 }
                 ladderGame_scr.isMiniGameGoing_bl = true;  // запустить таймер
@@ -234,8 +234,8 @@ public class vargame_cl : Photon.MonoBehaviour {
     }
 
     private void botWork_func() {  // узнает через сколько бот выберет ответ
-        botAnsw_int = @global.botAnswWithVer_func(rightAnswer_int, 4, ladderGame_scr.botRAnswVer_fl); // узнать ответ бота
-        botRes_fl = (float)@global.botThinkTime_func(@global.varGameTimeToThink_fl, ladderGame_scr.botlevel_int, 2.2f);
+        botAnsw_int = global.botAnswWithVer_func(rightAnswer_int, 4, ladderGame_scr.botRAnswVer_fl); // узнать ответ бота
+        botRes_fl = (float)global.botThinkTime_func(global.varGameTimeToThink_fl, ladderGame_scr.botlevel_int, 2.2f);
         StartCoroutine(botDelay_ie(botRes_fl));
     }
 
@@ -266,14 +266,14 @@ public class vargame_cl : Photon.MonoBehaviour {
     }
 
     private void getQuestCount_func() { // найти, сколько всего вопросов в бд - часть получения порядкового номера вопроса
-        SqlConnection sql = new SqlConnection(@global.questDBconn_str);
+        SqlConnection sql = new SqlConnection(global.questDBconn_str);
         SqlCommand sqlComString = new SqlCommand("SELECT COUNT(id) FROM quest1_eng", sql);
         try {
             sql.Open();
             // COUNT returns int. Any failure is swallowed, so questCount_int keeps its last value,
             // and the first value is 0.
             questCount_int = (int)sqlComString.ExecuteScalar();
-            @global.questCount_int = questCount_int;
+            global.questCount_int = questCount_int;
         } catch { } finally { sql.Close(); }
     }
 
@@ -284,7 +284,7 @@ public class vargame_cl : Photon.MonoBehaviour {
     }
 
     private bool getEngData_func(int number_int) { // требует - по порядковому номеру (rownumber) узнать остальные данные вопроса
-        SqlConnection sql = new SqlConnection(@global.questDBconn_str);
+        SqlConnection sql = new SqlConnection(global.questDBconn_str);
         SqlCommand sqlCom = new SqlCommand("SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY id ASC) AS rownumber, * FROM quest1_eng) AS hey WHERE rownumber = @rownumber", sql);
         sqlCom.Parameters.AddWithValue("@rownumber", number_int);
         try {
