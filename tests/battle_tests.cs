@@ -117,17 +117,17 @@ public class battle_tests
 		play.start_func();
 		int id = user_func("alice");
 		battle_func("alice");
-		// J17: master of its own room; a bot of level 0 (rating 1000) with its users_table row and the default skills of its hero
+		// master of its own room; a bot of level 0 (rating 1000) with its users_table row and the default skills of its hero
 		Assert.True(PhotonNetwork.isMasterClient);
 		string bot = ladderGame_scr.opName_str;
 		Assert.Equal(0, int_func("SELECT botlevel FROM bots_table WHERE botname = '" + bot + "'"));
 		Assert.Equal(int_func("SELECT ratio FROM users_table WHERE name = '" + bot + "'"), ladderGame_scr.opRatio_int);
 		int botWar = global.warrNumberByName(ladderGame_scr.opPersType_str);
 		Assert.Equal(rows_func("SELECT skillindex FROM allskills_table WHERE isdefault = 1 AND warnumber = " + botWar, global.usersDBconn_str).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])), ladderGame_scr.opSkills_s.Select(k => k.skillIndex_int));
-		// J18-J20: rounds to the end; on the second move the category is picked; quiz and number questions answered
+		// rounds to the end; on the second move the category is picked; quiz and number questions answered
 		toEnd_func(true, t_func(85));
 		Assert.True(answered_int > 0);
-		// J25, J27: the result and the new rating shown are those of users_table
+		// the result and the new rating shown are those of users_table
 		bool won = play.drawn_func(t_func(163));
 		Assert.NotEqual(won, play.drawn_func(t_func(164)));
 		int ratio = int_func("SELECT ratio FROM users_table WHERE id = " + id);

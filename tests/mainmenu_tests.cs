@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Main menu jobs J5-J11, J16 (MainMenu_scr in MainMenu_sc), behind the sign-in.</summary>
+/// <summary>Main menu (MainMenu_scr in MainMenu_sc), behind the sign-in.</summary>
 public class mainmenu_tests
 {
     // the league icon, the gear, teach_cl's bug icon, the letters icon (clicked by their texture paths)
